@@ -1,0 +1,147 @@
+using UnityEngine;
+
+/// <summary>
+/// Cuts a sprite texture into two halves, shown as child sprites that drift apart and fade out.
+/// </summary>
+public class TextureDivider : MonoBehaviour {
+
+	public bool inited;
+
+	private float timer;
+	GameObject[] n; 
+	private float coordinateX, coodinateY;
+	private float splitSpace;
+	private float speedFade;
+	private int random;
+
+	bool splitH;
+
+	/// <summary>
+	/// The two halves are created once and hidden; Init reuses them, so Init must come after Start.
+	/// </summary>
+	void Start () {
+		n = new GameObject[2];
+		for (int i=0; i<2; i++) {
+			n [i] = new GameObject ("OBJECT SPLIT");
+			n [i].AddComponent<SpriteRenderer>();
+			n [i].SetActive (false);
+
+			n [i].AddComponent<FadeSprite> ();
+
+			n[i].transform.localScale = new Vector3(6, 6, 1);
+			n[i].transform.SetParent (gameObject.transform);
+		}
+	}
+
+	public void Init(Texture2D source, GameObject sourceObj, int splitHorizontal = 0, float SpeedFade = 1) {
+		// 0 cuts left and right halves; any other value cuts top and bottom.
+		if (splitHorizontal == 0)
+			splitH = true;
+		else
+			splitH = false;
+
+		coordinateX = 1;
+		coodinateY = 1;
+
+		// Picks one of two drift patterns: 0 or 1.
+		random = Random.Range (0, 2);
+
+		splitSpace = 0.1f;
+
+		speedFade = SpeedFade;
+
+		int width, height;
+
+		Sprite a;
+
+		if (splitH) {
+			// Integer division drops an odd last pixel; a 65-wide texture gives two 32-wide
+			// halves.
+			width = source.width/2;
+			height = source.height;
+		} else {
+			width = source.width;
+			height = source.height/2;
+		}
+		for (int i=0; i<2; i++) {
+			
+			if (splitH) {
+				// Pivot is in pixels, so width / 4 is a pixel offset from the left edge, not a
+				// fraction.
+				a = Sprite.Create (source, new Rect ((i * width), 0, width, height), new Vector2 (width / 4, 0));
+			} else {
+				// Rect Y starts at height for i = 0, so the first half is the upper one when the
+				// texture is evenly split.
+				a = Sprite.Create (source, new Rect (0, height-(height*i), width, height), new Vector2 (0, 0));
+			}
+			n [i].SetActive (true);
+
+			n [i].GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
+			n [i].GetComponent<SpriteRenderer> ().sprite = a;
+
+			if (splitH) {
+				// Second half is placed one rendered width to the right of the source position.
+				n [i].transform.position = new Vector3 (sourceObj.transform.localPosition.x + n [i].GetComponent<SpriteRenderer> ().bounds.size.x * i, sourceObj.transform.localPosition.y, 0);
+			} else {
+				n [i].transform.position = new Vector3 (sourceObj .transform.localPosition.x - n [i].GetComponent<SpriteRenderer> ().bounds.size.x
+					, sourceObj.transform.localPosition.y + n [i].GetComponent<SpriteRenderer> ().bounds.size.y * (1-i), 0);
+			}
+		}
+
+		// Opens a 0.1 gap between the halves before they start moving.
+		if (splitH) {
+			n [0].transform.position = new Vector2 (n [0].transform.position.x - splitSpace, n [0].transform.position.y);
+			n [1].transform.position = new Vector2 (n [1].transform.position.x + splitSpace, n [1].transform.position.y);
+		} else {
+			n [0].transform.position = new Vector2 (n [0].transform.position.x, n[0].transform.position.y + splitSpace);
+			n [1].transform.position = new Vector2 (n [1].transform.position.x, n[1].transform.position.y - splitSpace);
+		}
+		inited = true;
+	}
+
+	// Update is called once per frame
+	void Update () {
+		if (inited) {
+			timer += Time.deltaTime;
+
+			switch (random) {
+			case 0:
+				// Halves hold still for 0.2 s before drifting and fading.
+				if (timer > 0.2f) {
+					n [0].transform.Translate (-coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0);
+					n [1].transform.Translate (coordinateX * Time.deltaTime, - coodinateY * Time.deltaTime, 0);
+
+					// Fading starts once; the inited check stops Init being repeated every frame.
+					if (!n[0].GetComponent<FadeSprite>().inited) {
+						n[0].GetComponent<FadeSprite> ().Init (speedFade, false, false);
+						n[1].GetComponent<FadeSprite> ().Init (speedFade, false, false);
+					}
+				}
+				break;
+			case 1:
+				if (timer > 0.2f) {
+					if (splitH) {
+						n [0].transform.Translate (-coordinateX * Time.deltaTime, - coodinateY * Time.deltaTime, 0);
+						n [1].transform.Translate (coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0);
+					} else {
+						n [0].transform.Translate (coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0);
+						n [1].transform.Translate (-coordinateX * Time.deltaTime, - coodinateY * Time.deltaTime, 0);
+					}
+
+					if (!n[0].GetComponent<FadeSprite>().inited) {
+						n[0].GetComponent<FadeSprite>().Init(speedFade, false, false);
+						n[1].GetComponent<FadeSprite>().Init(speedFade, false, false);
+					}
+				}
+				break;
+			}
+
+			// Movement stops when the first half's alpha falls to 0.2; the halves are not
+			// destroyed here.
+			if (n[0].GetComponent<SpriteRenderer>().color.a <= 0.2f) {
+				inited = false;
+			}
+		}
+	}
+
+}
