@@ -58,7 +58,8 @@ public class GameManager : MonoBehaviour {
 		Ingame5,
 		Ingame6,
         TUTORIAL1,
-        TUTORIAL2
+        TUTORIAL2,
+        CutScene = MainTittle
 	}
 
     GameObject popQuit;

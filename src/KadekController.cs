@@ -21,6 +21,7 @@ public class KadekController : MonoBehaviour {
 		Die			= 13,
 		GetUp       = 14,
         NEWSLASH = 15,
+		Run			= Walk,
 	}
 	
 	public enum KadekState{
@@ -33,6 +34,7 @@ public class KadekController : MonoBehaviour {
 		DIE			= 6,
 		BANG		= 7,
 		ENDSTAGE    = 8,
+		NORMAL		= IDLE,
 	}
 	
 	public GameManager GM;

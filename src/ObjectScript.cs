@@ -28,7 +28,7 @@ public class ObjectScript : MonoBehaviour {
 	/// RUN is the only state in which a collision can hurt the runner. ESCAPE marks an obstacle
 	/// that has already hit once. DIE triggers the slash and score handling in Update.
 	/// </summary>
-	public enum StateVictim { RUN, ESCAPE, DIE, INTARGET};
+	public enum StateVictim { RUN, ESCAPE, DIE, INTARGET, SPAWN = RUN};
 	// Use this for initialization
 	void Start () {
 		// Rocket and Laser are placed by name and never get Init from a spawner, so they set

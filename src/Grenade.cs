@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Grenade : MonoBehaviour {
+	public void Init () {
+		// Filled by issue 9 (boss fight).
+	}
+}

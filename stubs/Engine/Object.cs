@@ -1,0 +1,368 @@
+// Stand-in for UnityEngine's object model (Object, GameObject, Component, Transform): headless, state only.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		string objName;
+		internal bool destroyed;
+
+		public virtual string name { get { return objName; } set { objName = value; } }
+
+		public static bool operator ==(Object a, Object b)
+		{
+			bool aNull = ReferenceEquals(a, null) || a.destroyed;
+			bool bNull = ReferenceEquals(b, null) || b.destroyed;
+			if (aNull || bNull) return aNull && bNull;
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public static implicit operator bool(Object o) { return o != null; }
+		public override bool Equals(object o) { return o is Object other ? this == other : (o == null && this == null); }
+		public override int GetHashCode() { return base.GetHashCode(); }
+		public override string ToString() { return name; }
+
+		public static void Destroy(Object obj, float t = 0f)
+		{
+			if (obj == null) return;
+			Engine.ScheduleDestroy(obj, t);
+		}
+
+		public static void DontDestroyOnLoad(Object obj)
+		{
+			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
+			if (go != null) go.transform.root.gameObject.keepOnLoad = true;
+		}
+
+		public static Object Instantiate(Object original) { return Engine.Copy(original, null, null, null); }
+		public static Object Instantiate(Object original, Transform parent) { return Engine.Copy(original, null, null, parent); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Copy(original, position, rotation, null); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Engine.Copy(original, position, rotation, parent); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Copy(original, null, null, null); }
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Copy(original, position, rotation, null); }
+		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Copy(original, null, null, parent); }
+	}
+
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		internal bool activeSelfFlag = true;
+		internal bool keepOnLoad;
+		internal bool asset;
+		public string tag = "Untagged";
+		public int layer;
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name)
+		{
+			this.name = name;
+			AddComponentInternal(typeof(Transform), false);
+			Engine.Register(this);
+		}
+		internal GameObject(string name, bool asset)
+		{
+			this.name = name;
+			this.asset = asset;
+			AddComponentInternal(typeof(Transform), false);
+			if (!asset) Engine.Register(this);
+		}
+
+		public Transform transform { get { return (Transform)components[0]; } }
+		public GameObject gameObject { get { return this; } }
+		public bool activeSelf { get { return activeSelfFlag; } }
+		public bool activeInHierarchy
+		{
+			get { return !destroyed && activeSelfFlag && (transform.parent == null ? !transform.gameObject.asset : transform.parent.gameObject.activeInHierarchy); }
+		}
+
+		public void SetActive(bool value)
+		{
+			if (activeSelfFlag == value) return;
+			bool was = activeInHierarchy;
+			activeSelfFlag = value;
+			if (!was && activeInHierarchy) Engine.OnBecameActive(this);
+			if (was && !activeInHierarchy) Engine.OnBecameInactive(this);
+		}
+
+		public T GetComponent<T>() where T : class
+		{
+			foreach (Component c in components) if (c is T t && !c.destroyed) return t;
+			return null;
+		}
+		public Component GetComponent(Type type)
+		{
+			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+			return null;
+		}
+		public Component GetComponent(string type)
+		{
+			foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
+			return null;
+		}
+		public T[] GetComponents<T>() where T : class
+		{
+			return components.Where(c => !c.destroyed).OfType<T>().ToArray();
+		}
+		public T GetComponentInChildren<T>() where T : class
+		{
+			T found = GetComponent<T>();
+			if (found != null) return found;
+			foreach (Transform child in transform)
+			{
+				found = child.gameObject.GetComponentInChildren<T>();
+				if (found != null) return found;
+			}
+			return null;
+		}
+
+		public T AddComponent<T>() where T : Component { return (T)AddComponentInternal(typeof(T), true); }
+		public Component AddComponent(Type type) { return AddComponentInternal(type, true); }
+
+		internal Component AddComponentInternal(Type type, bool wake)
+		{
+			Component c = (Component)Activator.CreateInstance(type, true);
+			c.owner = this;
+			c.name = name;
+			Engine.FillSerializedFields(c);
+			components.Add(c);
+			if (wake && activeInHierarchy) Engine.Wake(c);
+			return c;
+		}
+
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			Engine.SendMessage(this, methodName, value);
+		}
+		public void SendMessage(string methodName, SendMessageOptions options)
+		{
+			Engine.SendMessage(this, methodName, null);
+		}
+
+		public override string name
+		{
+			get { return base.name; }
+			set { base.name = value; foreach (Component c in components) c.name = value; }
+		}
+
+		public static GameObject Find(string name)
+		{
+			string[] path = name.TrimStart('/').Split('/');
+			foreach (GameObject root in Engine.Roots())
+			{
+				GameObject found = FindActive(root, path);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
+		static GameObject FindActive(GameObject go, string[] path)
+		{
+			if (!go.activeInHierarchy) return null;
+			if (go.name == path[0])
+			{
+				Transform t = go.transform;
+				for (int i = 1; i < path.Length && t != null; i++) t = t.Find(path[i]);
+				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+			}
+			foreach (Transform child in go.transform)
+			{
+				GameObject found = FindActive(child.gameObject, path);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
+		public static GameObject FindWithTag(string tag)
+		{
+			return Engine.AllObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
+		}
+	}
+
+	public class Component : Object
+	{
+		internal GameObject owner;
+		public GameObject gameObject { get { return owner; } }
+		public Transform transform { get { return owner.transform; } }
+		public string tag { get { return owner.tag; } set { owner.tag = value; } }
+		public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
+		public Component GetComponent(Type type) { return owner.GetComponent(type); }
+		public T GetComponentInChildren<T>() where T : class { return owner.GetComponentInChildren<T>(); }
+		public T[] GetComponents<T>() where T : class { return owner.GetComponents<T>(); }
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			owner.SendMessage(methodName, value, options);
+		}
+	}
+
+	public class Behaviour : Component
+	{
+		bool isEnabled = true;
+		public bool enabled
+		{
+			get { return isEnabled; }
+			set
+			{
+				if (isEnabled == value) return;
+				isEnabled = value;
+				if (this is MonoBehaviour mb && owner != null && owner.activeInHierarchy)
+				{
+					if (value) { Engine.Wake(this); Engine.Call(mb, "OnEnable"); }
+					else Engine.Call(mb, "OnDisable");
+				}
+			}
+		}
+		public bool isActiveAndEnabled { get { return isEnabled && owner.activeInHierarchy; } }
+	}
+
+	public class Transform : Component, IEnumerable
+	{
+		Transform parentT;
+		internal readonly List<Transform> children = new List<Transform>();
+		public Vector3 localPosition;
+		public Vector3 localScale = Vector3.one;
+		public Quaternion localRotation = Quaternion.identity;
+
+		public Transform parent
+		{
+			get { return parentT; }
+			set { SetParent(value, true); }
+		}
+
+		public void SetParent(Transform p) { SetParent(p, true); }
+		public void SetParent(Transform p, bool worldPositionStays)
+		{
+			Vector3 pos = position;
+			Vector3 scale = lossyScale;
+			bool was = gameObject.activeInHierarchy;
+			if (parentT != null) parentT.children.Remove(this);
+			else Engine.Unroot(gameObject);
+			parentT = p;
+			if (p != null) p.children.Add(this);
+			else Engine.Register(gameObject);
+			if (worldPositionStays)
+			{
+				position = pos;
+				Vector3 ps = p == null ? Vector3.one : p.lossyScale;
+				localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
+			}
+			bool now = gameObject.activeInHierarchy;
+			if (!was && now) Engine.OnBecameActive(gameObject);
+			if (was && !now) Engine.OnBecameInactive(gameObject);
+		}
+		static float Div(float a, float b) { return b == 0 ? a : a / b; }
+
+		public Vector3 lossyScale
+		{
+			get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); }
+		}
+
+		public Vector3 position
+		{
+			get { return parentT == null ? localPosition : parentT.position + Vector3.Scale(parentT.lossyScale, localPosition); }
+			set
+			{
+				if (parentT == null) { localPosition = value; return; }
+				Vector3 d = value - parentT.position;
+				Vector3 s = parentT.lossyScale;
+				localPosition = new Vector3(Div(d.x, s.x), Div(d.y, s.y), Div(d.z, s.z));
+			}
+		}
+
+		public Quaternion rotation
+		{
+			get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
+			set { localRotation = value; }
+		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+
+		public void Translate(Vector3 v) { position += v; }
+		public void Translate(float x, float y, float z) { position += new Vector3(x, y, z); }
+		public void Translate(Vector3 v, Space space) { position += v; }
+		public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
+		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
+		public void Rotate(Vector3 axis, float angle) { Rotate(axis * angle); }
+
+		internal void SetParentRaw(Transform p) { parentT = p; p.children.Add(this); }
+
+		public Transform root { get { return parentT == null ? this : parentT.root; } }
+		public int childCount { get { return children.Count; } }
+		public Transform GetChild(int i) { return children[i]; }
+
+		public Transform Find(string path)
+		{
+			Transform t = this;
+			foreach (string part in path.Split('/'))
+			{
+				t = t.children.FirstOrDefault(c => c.gameObject.name == part && !c.destroyed);
+				if (t == null) return null;
+			}
+			return t;
+		}
+		public Transform FindChild(string path) { return Find(path); }
+
+		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
+	}
+
+	public enum Space { World, Self }
+
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool awoken, started;
+		internal List<Engine.Routine> routines = new List<Engine.Routine>();
+		internal List<Engine.Timed> invokes = new List<Engine.Timed>();
+
+		public static void print(object message) { Debug.Log(message); }
+
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine); }
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			MethodInfo m = Engine.FindMethod(GetType(), methodName);
+			object[] args = m.GetParameters().Length == 0 ? null : new[] { value };
+			return Engine.StartRoutine(this, (IEnumerator)m.Invoke(this, args));
+		}
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Engine.Routine r in routines) if (r.method == methodName) r.done = true;
+		}
+		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.routine.done = true; }
+		public void StopCoroutine(IEnumerator routine)
+		{
+			foreach (Engine.Routine r in routines) if (r.stack.Count > 0 && r.stack.First() == routine) r.done = true;
+		}
+		public void StopAllCoroutines() { foreach (Engine.Routine r in routines) r.done = true; }
+
+		public void Invoke(string methodName, float time) { invokes.Add(new Engine.Timed { method = methodName, at = Time.time + time, repeat = -1 }); }
+		public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add(new Engine.Timed { method = methodName, at = Time.time + time, repeat = repeatRate }); }
+		public void CancelInvoke() { invokes.Clear(); }
+		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
+		public bool IsInvoking(string methodName) { return invokes.Any(i => i.method == methodName); }
+	}
+
+	public class YieldInstruction { }
+	public sealed class Coroutine : YieldInstruction { internal Engine.Routine routine; }
+	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForFixedUpdate : YieldInstruction { }
+	public class AsyncOperation : YieldInstruction
+	{
+		internal int readyFrame;
+		public bool allowSceneActivation = true;
+		public bool isDone { get { return Time.frameCount >= readyFrame; } }
+		public float progress { get { return isDone ? 1f : 0f; } }
+	}
+
+	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+	[AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
+}
