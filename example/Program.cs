@@ -1,0 +1,59 @@
+// The start: plays Unity's part for the game's scripts. Loads scene 0, runs frames and feeds the
+// commands read from standard input to the engine stand-in.
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+
+static class Program
+{
+	static int Main(string[] args)
+	{
+		string data = Path.Combine(Directory.GetCurrentDirectory(), "data");
+		for (int i = 0; i < args.Length; i++)
+			if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
+		Application.persistentDataPath = Path.GetFullPath(data);
+		Layout.Register();
+		Engine.LoadScene(0);
+		Engine.Frame();
+
+		string line;
+		while (!Engine.quitRequested && (line = Console.ReadLine()) != null)
+		{
+			string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0 || words[0].StartsWith("#")) continue;
+			string rest = line.Trim().Substring(words[0].Length).Trim();
+			switch (words[0])
+			{
+				case "click":
+					if (!Engine.Click(GameObject.Find(rest))) Console.WriteLine("no active object with a collider named " + rest);
+					break;
+				case "tap":
+					Engine.Tap();
+					break;
+				case "key":
+					Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), rest));
+					break;
+				case "type":
+					GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;
+					if (target == null || target.GetComponent<Text>() == null) Console.WriteLine("no active text named " + (words.Length > 1 ? words[1] : ""));
+					else target.GetComponent<Text>().text = words.Length > 2 ? words[2] : "";
+					break;
+				case "wait":
+					Engine.Run(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
+					break;
+				case "show":
+					Console.Write(Engine.Show());
+					break;
+				case "quit":
+					Application.Quit();
+					break;
+				default:
+					Console.WriteLine("commands: click NAME, tap, key Escape, type NAME TEXT, wait SECONDS, show, quit");
+					break;
+			}
+		}
+		PlayerPrefs.Save();
+		return 0;
+	}
+}

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Starts the game the way the example does and plays it through the engine stand-in.</summary>
+public static class Play
+{
+	public static string Data;
+
+	/// <summary>A fresh start on a new, empty data folder (a first run).</summary>
+	public static void FirstStart()
+	{
+		Start(Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N")));
+	}
+
+	/// <summary>Starts the game on a data folder, as the example's --data does.</summary>
+	public static void Start(string data)
+	{
+		Engine.Reset();
+		Data = data;
+		Application.persistentDataPath = data;
+		Layout.Register();
+		Engine.LoadScene(0);
+		Engine.Frame();
+	}
+
+	/// <summary>Quits and starts again on the same data folder.</summary>
+	public static void Restart()
+	{
+		Application.Quit();
+		Start(Data);
+	}
+
+	public static GameManager GM { get { return GameObject.Find("GameManager").GetComponent<GameManager>(); } }
+
+	/// <summary>Runs frames until the condition holds; fails after the given game seconds.</summary>
+	public static void Until(Func<bool> condition, float seconds = 20f, string what = "condition")
+	{
+		for (int i = 0; i < seconds / Engine.Step; i++)
+		{
+			if (condition()) return;
+			Engine.Frame();
+		}
+		Assert.Fail("timed out waiting for " + what);
+	}
+
+	public static void Wait(float seconds) { Engine.Run(seconds); }
+
+	public static GameObject Find(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		Assert.True(go != null, "no active object named " + name);
+		return go;
+	}
+
+	public static void Click(string name)
+	{
+		Assert.True(Engine.Click(Find(name)), "cannot click " + name);
+	}
+
+	/// <summary>Clicks as soon as the object shows up.</summary>
+	public static void ClickWhenShown(string name, float seconds = 20f)
+	{
+		Until(() => GameObject.Find(name) != null, seconds, name);
+		Click(name);
+	}
+
+	public static bool Shown(string name) { return GameObject.Find(name) != null; }
+
+	/// <summary>A started game with the tutorial done, at the main menu's buttons.</summary>
+	public static void ToMainMenu()
+	{
+		FirstStart();
+		Until(() => GM.gameState == GameManager.SceneState.TUTORIAL || Engine.loadedScene == 1, 30f, "tutorial");
+		PlayerPrefs.SetInt("Tutor", 1);
+		PlayerPrefs.SetString("LastDate", DateTime.Now.AddDays(1).ToString("dd/MM/yyyy"));
+		Restart();
+		Until(() => Shown("TapMenu"), 30f, "tap prompt");
+		Engine.Tap();
+		Until(() => Shown("MenuButton"), 5f, "menu buttons");
+	}
+}
