@@ -71,12 +71,22 @@ public class CheatCode : MonoBehaviour
             // Input is lowercased and trimmed so it can be compared with the lowercase codes
             // above.
             cheat = inputTxt.text.ToLower().Trim();
+            GM.cheatMapActive |= cheat == UNLOCK_ALL_MAP || cheat == CHEAT_ALL;
+            GM.cheatHealthActive |= cheat == INVICIBILITY || cheat == CHEAT_ALL;
+            GM.cheatCostume |= cheat == FREE_COSTUME || cheat == CHEAT_ALL;
+            GM.cheatRage |= cheat == FREE_RAGE || cheat == CHEAT_ALL;
+            GM.cheatActivated |= GM.cheatMapActive || GM.cheatHealthActive || GM.cheatCostume || GM.cheatRage;
             popUp.SetActive(false);
         }
         else
         {
             // Taps on any object other than Btn_Yes add to a counter.
             countCC++;
+            if (countCC >= 10)
+            {
+                countCC = 0;
+                popUp.SetActive(true);
+            }
         }
     }
 }

@@ -76,7 +76,7 @@ public static class Play
 		PlayerPrefs.SetInt("Tutor", 1);
 		PlayerPrefs.SetString("LastDate", DateTime.Now.AddDays(1).ToString("dd/MM/yyyy"));
 		Restart();
-		Until(() => Shown("TapMenu"), 30f, "tap prompt");
+		Until(() => Shown("TapMenu") && Shown("tittle_Kadek(Clone)"), 30f, "tap prompt");
 		Engine.Tap();
 		Until(() => Shown("MenuButton"), 5f, "menu buttons");
 	}
