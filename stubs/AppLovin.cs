@@ -6,6 +6,8 @@ public static class AppLovin
 	static bool adReady;
 	static string listenerName;
 
+	internal static void Reset() { adReady = false; listenerName = null; }
+
 	public static void InitializeSdk()
 	{
 		Debug.Log("AppLovin: InitializeSdk");

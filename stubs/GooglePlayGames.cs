@@ -14,6 +14,8 @@ namespace GooglePlayGames
 
 		public static bool DebugLogEnabled;
 
+		internal static void Reset() { instance = null; }
+
 		readonly ISavedGameClient savedGameClient = new FileSavedGameClient();
 
 		public static PlayGamesPlatform Instance

@@ -110,6 +110,8 @@ namespace OnePF
 		static bool initialized;
 		static readonly Dictionary<string, Purchase> owned = new Dictionary<string, Purchase>();
 
+		internal static void Reset() { initialized = false; owned.Clear(); }
+
 		public static void init(Options options)
 		{
 			initialized = true;

@@ -40,7 +40,10 @@ namespace UnityEngine
 {
 	public static class Social
 	{
-		static readonly LocalUser user = new LocalUser();
+		static LocalUser user = new LocalUser();
+
+		// A new start of the player: nobody signed in, nothing reported.
+		internal static void Reset() { user = new LocalUser(); ReportedScores.Clear(); ReportedProgress.Clear(); }
 
 		// What ReportScore and ReportProgress were given, in call order (board / achievement id, value).
 		public static readonly List<KeyValuePair<string, long>> ReportedScores = new List<KeyValuePair<string, long>>();

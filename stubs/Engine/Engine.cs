@@ -49,6 +49,10 @@ namespace UnityEngine
 			Input.Reset();
 			PlayerPrefs.Reload();
 			AudioListener.volume = 1f;
+			Social.Reset();
+			AppLovin.Reset();
+			OnePF.OpenIAB.Reset();
+			GooglePlayGames.PlayGamesPlatform.Reset();
 		}
 
 		public static void RegisterScene(int buildIndex, Action layout) { scenes[buildIndex] = layout; }
