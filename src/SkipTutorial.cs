@@ -31,6 +31,9 @@ public class SkipTutorial : MonoBehaviour {
     {
         GetComponent<SpriteRenderer>().sprite = skipSpr[0];
 		if(GameObject.Find("GameManager").GetComponent<GameManager>().gameState==GameManager.SceneState.TUTORIAL){
+            // Skipping counts as done too, saved as "Tutor" so the next start skips the tutorial.
+            GameObject.Find("GameManager").GetComponent<GameManager>().DM.skipTutor = true;
+            GameObject.Find("GameManager").GetComponent<GameManager>().SavePPData();
             loadingScreen.SetActive(true);
         }
         else{
