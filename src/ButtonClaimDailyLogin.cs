@@ -27,6 +27,7 @@ public class ButtonClaimDailyLogin : MonoBehaviour {
 			PlayerPrefs.SetString ("LoginDate", "" + DLB.dateTemporary);
 			GameObject.Find ("GameManager").GetComponent<GameManager> ().DM.loginDate = DLB.dateTemporary;
 			PlayerPrefs.SetInt ("LoginStreak", DLB.x);
+			GameObject.Find ("GameManager").GetComponent<GameManager> ().DM.loginStreak = DLB.x;
 
 			// The reward is keyed on the streak minus one: streak 1 gives 2 coins, 2 gives 3, 3 to
 			// 13 give 5, and 14 gives 30. Any other value grants nothing.

@@ -271,10 +271,11 @@ public class OpenigControll : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only starts the short pause before step 5; id is not used.
+	/// Shows the shout and starts the short pause before step 5; id is not used.
 	/// </summary>
 	void CreateShout(int id = 0)
 	{
+		Instantiate(GM.AM.kadeksiah, GM.AM.kadeksiah.transform.position, Quaternion.identity);
 		timerIdle = 0.1f;
 	}
 

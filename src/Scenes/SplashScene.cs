@@ -154,6 +154,7 @@ public static class SplashScene
 		setting.Btn_Resume = Layout.Btn<ButtonSettingControl>("Button_Resume", AM.PopUp_Setting).gameObject;
 
 		MainMenuScene.Prefabs(AM);
+		OpeningScene.Prefabs(AM);
 		MapSelectScene.Prefabs(AM);
 		CostumeSelectScene.Prefabs(AM);
 		InGameScene.Prefabs(AM);

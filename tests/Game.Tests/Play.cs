@@ -80,4 +80,39 @@ public static class Play
 		Engine.Tap();
 		Until(() => Shown("MenuButton"), 5f, "menu buttons");
 	}
+
+
+	/// <summary>From the main menu (after atMainMenu, if given) Btn_Play to the map select, its scripts started.</summary>
+	public static void ToMapSelect(Action atMainMenu = null)
+	{
+		ToMainMenu();
+		if (atMainMenu != null) atMainMenu();
+		Click("Btn_Play");
+		Until(() => Engine.loadedScene == 3, 10f, "map select");
+		Engine.Frame();
+	}
+
+
+	/// <summary>From the main menu to the opening (scene 6) for a map and costume, by the GameManager's own scene change.</summary>
+	public static void ToOpening(DataManager.MapName map, CostumeController.CostumeAnim costume)
+	{
+		ToMainMenu();
+		GM.DM.map = map;
+		GM.costume = costume;
+		GM.nextState = GameManager.SceneState.OPENING_SCENE;
+		GM.changeScene = true;
+		Until(() => Engine.loadedScene == 6, 5f, "opening");
+	}
+
+
+	/// <summary>From the main menu to the costume select (scene 4) for a map, by the GameManager's own scene change.</summary>
+	public static void ToCostumeSelect(DataManager.MapName map)
+	{
+		ToMainMenu();
+		GM.DM.map = map;
+		GM.nextState = GameManager.SceneState.COSTUME_SELECT;
+		GM.changeScene = true;
+		Until(() => Engine.loadedScene == 4, 5f, "costume select");
+		Engine.Frame();
+	}
 }
