@@ -10,9 +10,21 @@ static class Program
 	static int Main(string[] args)
 	{
 		string data = Path.Combine(Directory.GetCurrentDirectory(), "data");
+		bool online = false;
 		for (int i = 0; i < args.Length; i++)
+		{
 			if (args[i] == "--data" && i + 1 < args.Length) data = args[++i];
+			else if (args[i] == "--online") online = true;
+			else if (args[i] == "--country" && i + 1 < args.Length) WebStandIn.Country = args[++i];
+		}
 		Application.persistentDataPath = Path.GetFullPath(data);
+		// Online: the web stand-in on loopback becomes the default proxy, so the scripts' own URLs
+		// reach it. Without it the scripts take their offline paths.
+		if (online)
+		{
+			WebStandIn.Start();
+			Console.WriteLine("online: web stand-in at 127.0.0.1:" + WebStandIn.Port + ", country " + WebStandIn.Country);
+		}
 		Layout.Register();
 		Engine.LoadScene(0);
 		Engine.Frame();
@@ -54,6 +66,7 @@ static class Program
 			}
 		}
 		PlayerPrefs.Save();
+		WebStandIn.Stop();
 		return 0;
 	}
 }

@@ -584,7 +584,12 @@ public class GameManager : MonoBehaviour {
 	{
 		if(CloudSaver.singleton.userSignedIn)
 		{
-			LoadPPData(true);
+			// A first run signed in writes the first-run keys too, as the offline branch does.
+			if (!PlayerPrefs.HasKey("KillerDash")) {
+				InitSaveLocal();
+			} else {
+				LoadPPData(true);
+			}
 			//check apakah perlu pengembalian save data sebelumnya 
 			if (PlayerPrefs.HasKey ("KadeKSecond") || PlayerPrefs.HasKey ("KadeKSecondGPGS")) {
 				PlayerPrefs.SetString ("KillerDash", "Fourth Release");

@@ -1350,5 +1350,15 @@ public class KadekController : MonoBehaviour {
 
     public void CreateBlitzEffect()
     {
+        // The Flash setting turns the white flash off; doBlitz keeps flashes delayBlitzEffect apart.
+        if (!doBlitz && !GM.muteFlash)
+        {
+            GameObject ws = Instantiate(GM.AM.whiteScreen, GameObject.Find("Main Camera").transform.position, Quaternion.identity) as GameObject;
+            ws.name = "White Flash";
+            ws.transform.position += Vector3.forward;
+            ws.AddComponent<ShadowScript>().Init(0, 0, 6);
+            doBlitz = true;
+            delayBlitz = 0;
+        }
     }
 }

@@ -75,29 +75,37 @@ namespace OnePF
 		public static event Action<Purchase> consumePurchaseSucceededEvent;
 		public static event Action<string> consumePurchaseFailedEvent;
 
+		// The plugin delivers its events as Unity messages, so an exception in a handler is logged,
+		// as Unity does, and does not reach the caller.
+		static void Deliver(Action raise)
+		{
+			try { raise(); }
+			catch (Exception e) { Debug.LogException(e); }
+		}
+
 		internal static void RaiseQueryInventorySucceeded(Inventory inventory)
 		{
-			if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(inventory);
+			if (queryInventorySucceededEvent != null) Deliver(() => queryInventorySucceededEvent(inventory));
 		}
 
 		internal static void RaiseQueryInventoryFailed(string error)
 		{
-			if (queryInventoryFailedEvent != null) queryInventoryFailedEvent(error);
+			if (queryInventoryFailedEvent != null) Deliver(() => queryInventoryFailedEvent(error));
 		}
 
 		internal static void RaisePurchaseFailed(int errorCode, string error)
 		{
-			if (purchaseFailedEvent != null) purchaseFailedEvent(errorCode, error);
+			if (purchaseFailedEvent != null) Deliver(() => purchaseFailedEvent(errorCode, error));
 		}
 
 		internal static void RaiseConsumePurchaseSucceeded(Purchase purchase)
 		{
-			if (consumePurchaseSucceededEvent != null) consumePurchaseSucceededEvent(purchase);
+			if (consumePurchaseSucceededEvent != null) Deliver(() => consumePurchaseSucceededEvent(purchase));
 		}
 
 		internal static void RaiseConsumePurchaseFailed(string error)
 		{
-			if (consumePurchaseFailedEvent != null) consumePurchaseFailedEvent(error);
+			if (consumePurchaseFailedEvent != null) Deliver(() => consumePurchaseFailedEvent(error));
 		}
 	}
 

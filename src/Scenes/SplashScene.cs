@@ -36,6 +36,12 @@ public static class SplashScene
 		LocationDetection location = manager.AddComponent<LocationDetection>();
 		manager.AddComponent<DetectLocationManager>().locationDetection = location;
 		manager.AddComponent<Adslovin>();
+		manager.AddComponent<AccessDB>();
+		// The save conflict popup (CloudSaver.LoadGame): keep the local data or take the cloud copy.
+		GM.conflictPop = Layout.Prefab("ConflictPop", "ConflictPop");
+		Sprite[] conflictButtons = Layout.Arts("btn_conflict", 4);
+		Layout.Btn<SaveDataConflictButton>("LocalBtn", GM.conflictPop).spr = conflictButtons;
+		Layout.Btn<SaveDataConflictButton>("CloudBtn", GM.conflictPop).spr = conflictButtons;
 
 		SplashController splash = Layout.Obj("SplashController").AddComponent<SplashController>();
 		splash.loadingAwal = Layout.Spr("LoadingAwal", splash.gameObject);
@@ -74,8 +80,8 @@ public static class SplashScene
 		DM.priceRage1 = 10;
 		DM.priceRage2 = 30;
 
-		DM.speedAll = 6f;
-		DM.speedIncrement = 0.05f;
+		DM.speedAll = 10f;
+		DM.speedIncrement = 1f;
 		DM.speedInit = 6f;
 		DM.speedFade = 1f;
 		DM.zBackground = 10f;
@@ -83,7 +89,7 @@ public static class SplashScene
 		DM.zVictim = 0f;
 		DM.spawnDistance = 30f;
 		DM.transisiDistance = 300f;
-		DM.xVictimSpawn = 14f;
+		DM.xVictimSpawn = 18f;
 		DM.xVictimEscape = -1f;
 		DM.xVictimAlert = 10f;
 		DM.xVictimDestroy = -6f;
@@ -91,7 +97,7 @@ public static class SplashScene
 		DM.speedVictim = 2f;
 		DM.speedVictimEsc = 4f;
 		DM.distanceVictim = 3f;
-		DM.totalVictim = 10;
+		DM.totalVictim = 30;
 		DM.scoreVictim = 100;
 		DM.chanceVictimStage = new int[] { 70, 60, 50, 40, 30, 30 };
 		DM.chanceObsStage = new int[] { 30, 40, 50, 60, 70, 70 };
@@ -99,21 +105,22 @@ public static class SplashScene
 		DM.shootPoint = 8f;
 		DM.speedBulletObs = 8f;
 		DM.distanceBulletRF = 0.5f;
-		DM.distanceBulletSG = 0.5f;
+		DM.distanceBulletSG = 0.7f;
 		DM.numberBulletRF = 3;
 		DM.numberBulletSG = 3;
 		DM.kadekSlashDistance = 2.5f;
 		DM.kadekSlashTime = 0.2f;
 		DM.kadekMoveSpeed = 10f;
-		DM.kadekRollSpeed = 10f;
+		DM.kadekRollSpeed = 5f;
 		DM.kadekDelayShadow = 0.05f;
 		DM.kadekRage1Time = 10f;
 		DM.kadekRage2Time = 10f;
 		DM.kadekRageIncPoint = 10f;
 		DM.delayBlitzEffect = 0.5f;
-		DM.kadekInitPos = new Vector3(-5f, -1f, 0f);
+		DM.kadekInitPos = new Vector3(2.5f, -1.6f, 0f);
 		DM.kadekLineY = new float[] { -0.2f, -0.9f, -1.6f, -2.3f, -3f };
-		DM.KadekAnimations = Enum.GetNames(typeof(KadekController.KadekAnimationName));
+		// The animator states in KadekAnimationName's order (ChangeAnimation indexes them by value).
+		DM.KadekAnimations = new string[] { "Walk", "Idle", "RunSlow", "RunFast", "Dash", "Slash", "Rage1", "Rage2", "Roll", "Jump", "Pull", "Push", "Stumble", "Die", "GetUp", "NewSlash" };
 		DM.KadekSpeedAnimations = new float[DM.KadekAnimations.Length];
 		for (int i = 0; i < DM.KadekSpeedAnimations.Length; i++)
 			DM.KadekSpeedAnimations[i] = 1f;
@@ -153,10 +160,22 @@ public static class SplashScene
 		setting.Btn_Quit = Layout.Btn<ButtonSettingControl>("Button_Quit", AM.PopUp_Setting).gameObject;
 		setting.Btn_Resume = Layout.Btn<ButtonSettingControl>("Button_Resume", AM.PopUp_Setting).gameObject;
 
+		// The coin shop (GameManager.ShowIMShop) and the coins-added popup (ShowCoinGet).
+		AM.PopIMShop = Layout.Prefab("IM_Shop", "IM_Shop");
+		Sprite[] shopButtons = Layout.Arts("btn_shop", 14);
+		foreach (string button in new[] { "Btn_Back", "Coin_30", "Coin_150", "Coin_300", "Coin_600", "Coin_1500", "Coin_3000" })
+			Layout.Btn<IMShopController>(button, AM.PopIMShop).sprButton = shopButtons;
+		AM.PopCoinGet = Layout.Prefab("PopCoinGet", "PopCoinGet");
+		CoinAdded coinAdded = Layout.Btn<CoinAdded>("btn_ok", AM.PopCoinGet);
+		coinAdded.sprBtn = Layout.Arts("btn_ok", 2);
+		coinAdded.sprCoin = Layout.Arts("CoinGet", 6);
+		coinAdded.coin = Layout.Spr("Coin", AM.PopCoinGet);
+		coinAdded.coin.AddComponent<PopObject>();
+
 		MainMenuScene.Prefabs(AM);
-		OpeningScene.Prefabs(AM);
 		MapSelectScene.Prefabs(AM);
 		CostumeSelectScene.Prefabs(AM);
 		InGameScene.Prefabs(AM);
+		OpeningScene.Prefabs(AM);
 	}
 }

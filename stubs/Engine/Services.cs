@@ -155,7 +155,6 @@ namespace UnityEngine
 	/// <summary>Real HTTP through HttpClient, so the default proxy applies.</summary>
 	public class WWW : IDisposable
 	{
-		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly System.Threading.Tasks.Task<(string text, byte[] bytes, string error)> request;
 		public readonly string url;
 
@@ -168,6 +167,8 @@ namespace UnityEngine
 
 		static async System.Threading.Tasks.Task<(string, byte[], string)> Send(string url, WWWForm form)
 		{
+			// A client per request, so the default proxy in force when the request starts applies.
+			using HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 			try
 			{
 				HttpResponseMessage resp = form == null ? await client.GetAsync(url) : await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
@@ -181,7 +182,9 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isDone { get { return request.IsCompleted; } }
+		// A frame of the player lasts about a 60th of a second, so a request under way is given that
+		// long each time it is asked about, as the frames go by.
+		public bool isDone { get { return request.IsCompleted || request.Wait(16); } }
 		public string text { get { return request.Result.text; } }
 		public byte[] bytes { get { return request.Result.bytes; } }
 		public string error { get { return request.Result.error; } }

@@ -25,6 +25,16 @@ public static class Play
 		Engine.Frame();
 	}
 
+	/// <summary>
+	/// Online from now on: the web stand-in (stubs/WebStandIn.cs) answers for the outside web, its IP
+	/// lookup with this country, until WebStandIn.Stop(). Start the game after it as usual.
+	/// </summary>
+	public static void Online(string country = "United States")
+	{
+		WebStandIn.Country = country;
+		WebStandIn.Start();
+	}
+
 	/// <summary>Quits and starts again on the same data folder.</summary>
 	public static void Restart()
 	{
@@ -81,7 +91,6 @@ public static class Play
 		Until(() => Shown("MenuButton"), 5f, "menu buttons");
 	}
 
-
 	/// <summary>From the main menu (after atMainMenu, if given) Btn_Play to the map select, its scripts started.</summary>
 	public static void ToMapSelect(Action atMainMenu = null)
 	{
@@ -91,7 +100,6 @@ public static class Play
 		Until(() => Engine.loadedScene == 3, 10f, "map select");
 		Engine.Frame();
 	}
-
 
 	/// <summary>From the main menu to the opening (scene 6) for a map and costume, by the GameManager's own scene change.</summary>
 	public static void ToOpening(DataManager.MapName map, CostumeController.CostumeAnim costume)
@@ -104,7 +112,6 @@ public static class Play
 		Until(() => Engine.loadedScene == 6, 5f, "opening");
 	}
 
-
 	/// <summary>From the main menu to the costume select (scene 4) for a map, by the GameManager's own scene change.</summary>
 	public static void ToCostumeSelect(DataManager.MapName map)
 	{
@@ -113,6 +120,26 @@ public static class Play
 		GM.nextState = GameManager.SceneState.COSTUME_SELECT;
 		GM.changeScene = true;
 		Until(() => Engine.loadedScene == 4, 5f, "costume select");
+		Engine.Frame();
+	}
+
+	/// <summary>
+	/// From the main menu into the run (scene 5) on a map, by the GameManager's own scene change.
+	/// Unless asked for, the rage tutorials are marked as seen, so the run starts at once.
+	/// </summary>
+	public static void ToRun(DataManager.MapName map, CostumeController.CostumeAnim costume = CostumeController.CostumeAnim.TheMan, bool rageTutorials = false)
+	{
+		ToMainMenu();
+		if (!rageTutorials)
+		{
+			PlayerPrefs.SetInt("RageTutor1", 1);
+			PlayerPrefs.SetInt("RageTutor2", 1);
+		}
+		GM.DM.map = map;
+		GM.costume = costume;
+		GM.nextState = GameManager.SceneState.INGAME;
+		GM.changeScene = true;
+		Until(() => Engine.loadedScene == 5, 5f, "the run");
 		Engine.Frame();
 	}
 }
