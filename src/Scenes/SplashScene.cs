@@ -111,7 +111,7 @@ public static class SplashScene
 		DM.kadekSlashDistance = 2.5f;
 		DM.kadekSlashTime = 0.2f;
 		DM.kadekMoveSpeed = 10f;
-		DM.kadekRollSpeed = 5f;
+		DM.kadekRollSpeed = 10f;
 		DM.kadekDelayShadow = 0.05f;
 		DM.kadekRage1Time = 10f;
 		DM.kadekRage2Time = 10f;

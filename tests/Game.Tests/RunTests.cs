@@ -158,8 +158,22 @@ public class RunTests
 	[Fact]
 	public void DailyKillMissionCountsKillsAndPaysItsCoinsOnce()
 	{
-		QuietRun();
-		Social.localUser.Authenticate(null);
+		// Online, so the boot signs in: the banner shows only to a signed-in player.
+		Play.Online();
+		try
+		{
+			QuietRun();
+			Assert.True(Social.localUser.authenticated);
+			DailyKill();
+		}
+		finally
+		{
+			WebStandIn.Stop();
+		}
+	}
+
+	static void DailyKill()
+	{
 		DataManager DM = Play.GM.DM;
 		GameObject victim = PutVictim(1);
 		int index = victim.GetComponent<ObjectScript>().index;
@@ -279,6 +293,13 @@ public class RunTests
 		Assert.Equal(KadekController.KadekAnimationName.Rage1, KC.anim);
 		Assert.Equal(Play.GM.DM.speedAll + 8f, OC.globalSpeed);
 		Assert.Equal("KadekFace1", Play.Find("Main Camera/UI_Menu/Menu_KadekFace").GetComponent<SpriteRenderer>().sprite.name);
+		// A kill in rage flashes the screen white, unless the Flash setting is off.
+		Assert.True(Play.Shown("White Flash"));
+		Play.GM.muteFlash = true;
+		Play.Until(() => !Play.Shown("White Flash"), 2f, "the flash fades");
+		GameObject cut = PutVictim(2);
+		Play.Until(() => cut.GetComponent<SpriteRenderer>().color.a == 0f, 3f, "the rage cut");
+		Assert.False(Play.Shown("White Flash"));
 		Play.Until(() => KC.stateKadek == KadekController.KadekState.IDLE, 11f, "the end of rage");
 		Assert.Equal(Play.GM.DM.speedAll, OC.globalSpeed);
 		Assert.Equal(0f, KC.ragePoint);
