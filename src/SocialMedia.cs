@@ -57,7 +57,7 @@ public class SocialMedia : MonoBehaviour {
 	/// </summary>
 	public void Sharetweet() {
 		ScoringController SC = GameObject.Find ("Controller").GetComponent<ScoringController> ();
-		Application.OpenURL (Address+"?"+"text=" + WWW.EscapeURL("My new score in #KillerDash is "+ SC.newScoreGO + ", " + this.GetMapName() + ", beat me if you can! " + Link)+"&amp;url=" + WWW.EscapeURL("\t") + "&amp;related=" + WWW.EscapeURL("\t") + "&amp;lang=" + WWW.EscapeURL("en"));
+		Application.OpenURL (Address+"?"+"text=" + WWW.EscapeURL("My new score in #KillerDash is "+ SC.newScoreGO + ", " + this.GetMapName() + ", beat me if you can! " + Link)+"&url=" + WWW.EscapeURL("\t") + "&related=" + WWW.EscapeURL("\t") + "&lang=" + WWW.EscapeURL("en"));
 	}
 
 	public void FacebookShare(){

@@ -3,8 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Scene 5, the run: the camera with the HUD (score, best, distance, coins, combo, health and rage
-/// bars, the rage and setting buttons, the daily kill banner, the rage tutorials, the game-over and
-/// stage-clear screens), the red hit flash and the "Controller" that runs it all. The hero, the
+/// bars, the rage, setting and screenshot buttons, the daily kill banner, the rage tutorials, the
+/// game-over and stage-clear screens), the red hit flash and the "Controller" that runs it all. The hero, the
 /// street, passers-by and obstacles come from the AssetsManager prefabs below.
 /// </summary>
 public static class InGameScene
@@ -77,6 +77,7 @@ public static class InGameScene
 		dailyKill.AddComponent<DailyKillPop>();
 
 		At(Layout.Btn<IngameMenuController>("Btn_Setting", camera).gameObject, 8f, 4.3f, 0.5f);
+		ScreenShotButton(camera);
 		scoring.spriteAllNumberPrice = Layout.Arts("NumberPrice", 10, 0.2f, 0.3f);
 		GameObject rage1 = At(Layout.Btn<IngameMenuController>("Menu_Rage1", camera).gameObject, 6.5f, -4.2f, 0.5f);
 		scoring.spriteRendererAllDigitRage1 = Digits("Price", rage1, 3, 0f, -0.6f);
@@ -117,11 +118,12 @@ public static class InGameScene
 		gameOver.btnVideo = At(Layout.Btn<GOMenuController>("ButtonVideo", screen).gameObject, -6f, -3f, 0f);
 		gameOver.txtScore = At(Layout.Spr("TextScore", screen), -4f, 0f, 0f);
 		gameOver.txtHiScore = At(Layout.Spr("TextHiScore", screen), -4f, 2.82f, 0f);
-		// Both scores show once the count-up is done or skipped.
+		// The score's digits show with its caption, so the count-up is seen; the best's show once the
+		// count-up is done or skipped.
 		gameOver.scoreGO = Layout.Obj("ScoreGO", screen);
 		gameOver.scoreGO.SetActive(false);
 		scoring.spriteAllNumberGameOver = Layout.Arts("NumberGO", 10, 0.4f, 0.5f);
-		scoring.spriteRendererAllDigitGameOver = Digits("ScoreGO", gameOver.scoreGO, 10, -1.8f, 0f);
+		scoring.spriteRendererAllDigitGameOver = Digits("ScoreGO", gameOver.txtScore, 10, -1.8f, 0f);
 		gameOver.hiScoreGO = Layout.Obj("HiScoreGO", screen);
 		gameOver.hiScoreGO.SetActive(false);
 		scoring.spriteRendererAllDigitGameOverHi = Digits("HiScoreGO", gameOver.hiScoreGO, 10, -0.74f, 2.82f);
@@ -129,6 +131,24 @@ public static class InGameScene
 		gameOver.priceReincar = At(Layout.Obj("PriceReincarnate", screen), 0.5f, -4f, 0f);
 		gameOver.spriteAllNumberCoin = scoring.spriteAllNumberCoin;
 		gameOver.spriteRendererAllDigitCoin = Digits("Price", gameOver.priceReincar, 4, 0f, 0f);
+	}
+
+	/// <summary>
+	/// The screenshot button under the setting button, the watermark it stamps on the capture and
+	/// the popup that shows the capture ("IsiFoto"; ScreenShot.Start hides the popup).
+	/// </summary>
+	static void ScreenShotButton(GameObject camera)
+	{
+		ScreenShot shot = Layout.Btn<ScreenShot>("Btn_ScreenShot", camera);
+		At(shot.gameObject, 8f, 3.2f, 0.5f);
+		shot.btnSpr = Layout.Arts("Btn_ScreenShot", 2);
+		shot.popup = At(Layout.Spr("PopUpScreenShot", camera, null, 1.3f, 1.3f), 0f, 0f, 0.3f);
+		shot.picture = Layout.Spr("IsiFoto", shot.popup);
+		shot.txtMark = Layout.Label("Watermark", camera);
+		shot.txtMark.gameObject.SetActive(false);
+		shot.txtLink = Layout.Label("WatermarkLink", camera);
+		shot.txtLink.text = "studio.example/killerdash";
+		shot.txtLink.gameObject.SetActive(false);
 	}
 
 	/// <summary>The stage-clear popup KadekController shows at ENDSTAGE, with its buttons.</summary>
@@ -218,6 +238,105 @@ public static class InGameScene
 		AM.KadekShocked = Layout.Prefab("KadekShocked", "KadekShocked");
 		AM.KadekShocked.AddComponent<AudioSource>();
 		AM.KadekShocked.AddComponent<KadekShocked>().spr = Layout.Arts("KadekShocked", 3);
+
+		BossPrefabs(AM);
+	}
+
+	/// <summary>
+	/// The boss of each map (BossController), BossLv1 Indonesia .. BossLv6 Russia in MapName order,
+	/// BossLv5Alt the android of Japan's fifth stage, each carrying its weapons as children by the
+	/// names the scripts match; a look and a warning face per stage (six); the warning; the
+	/// soldiers' look per map; and the stage clear's costume popup.
+	/// </summary>
+	static void BossPrefabs(AssetsManager AM)
+	{
+		AM.BossLv1 = Boss("BossLv1", Weapon("BossSoldier", 0.2f, 0.25f));
+		AM.BossLv2 = Boss("BossLv2", Weapon("GrenadeRG", 0.08f, 0.08f, "Cannon"));
+		AM.BossLv2.AddComponent<ThrowMultiGrenade>();
+		GameObject rocket = Weapon("Rocket", 0.1f, 0.03f, "Smoke");
+		rocket.AddComponent<ObjectScript>();
+		rocket.AddComponent<RocketLauncher>();
+		AM.BossLv3 = Boss("BossLv3", rocket, Weapon("RocketSoldier", 0.15f, 0.15f, "Smoke"));
+		AM.BossLv4 = Boss("BossLv4", Weapon("Bike", 0.25f, 0.2f));
+
+		// The laser hangs from its point; its target sweeps a lane, the beam's end ("Laser") hurts.
+		GameObject point = Layout.Prefab("LaserPoint");
+		point.AddComponent<LineRenderer>().enabled = false;
+		point.AddComponent<LaserControl>();
+		GameObject target = At(Layout.Spr("TargetLaser", point, null, 0.3f, 0.3f), 3.18f, 0f, 0f);
+		target.AddComponent<LaserControl>();
+		GameObject beam = Layout.Spr("Laser", target, null, 1.2f, 0.3f);
+		beam.AddComponent<BoxCollider2D>().size = new Vector2(1.2f, 0.3f);
+		beam.AddComponent<ObjectScript>();
+		point.SetActive(false);
+		AM.BossLv5 = Boss("BossLv5", point);
+		GameObject android = Weapon("RocketAndroid", 0.1f, 0.03f, "Smoke");
+		android.AddComponent<RocketLauncher>();
+		AM.BossLv5Alt = Boss("BossLv5Alt", android);
+
+		GameObject rain = Weapon("Rocket", 0.1f, 0.03f, "Smoke");
+		rain.AddComponent<ObjectScript>();
+		rain.AddComponent<RocketRain>();
+		AM.BossLv6 = Boss("BossLv6", rain, Weapon("Nuclear", 0.15f, 0.15f), Weapon("Sharpnel", 0.05f, 0.05f));
+
+		AM.bossLvl1 = Layout.Arts("bossLvl1_", 6, 2.4f, 2.4f);
+		AM.bossLvl2 = Layout.Arts("bossLvl2_", 6, 2.4f, 2.4f);
+		AM.bossLvl3 = Layout.Arts("bossLvl3_", 6, 2.4f, 2.4f);
+		AM.bossLvl4 = Layout.Arts("bossLvl4_", 6, 2.4f, 2.4f);
+		AM.bossLvl5 = Layout.Arts("bossLvl5_", 6, 2.4f, 2.4f);
+		AM.bossLvl6 = Layout.Arts("bossLvl6_", 6, 2.4f, 2.4f);
+		AM.BossLv1Face = Layout.Arts("BossLv1Face", 6);
+		AM.BossLv2Face = Layout.Arts("BossLv2Face", 6);
+		AM.BossLv3Face = Layout.Arts("BossLv3Face", 6);
+		AM.BossLv4Face = Layout.Arts("BossLv4Face", 6);
+		AM.BossLv5Face = Layout.Arts("BossLv5Face", 6);
+		AM.BossLv6Face = Layout.Arts("BossLv6Face", 6);
+		AM.sprSoldier = Layout.Arts("Soldier", 6, 0.2f, 0.25f);
+		AM.bossAlert = Layout.Prefab("BossAlert");
+		AM.bossAlert.AddComponent<SpriteRenderer>().sprite = Layout.Art("BossAlert", 6f, 2f);
+		At(Layout.Spr("Face", AM.bossAlert), -2f, 0f, -0.1f);
+
+		// Three costumes of the map to choose from (PopCostumeController fills them), their play
+		// buttons and the coins.
+		AM.PopCostumeSelect = Layout.Prefab("PopUpCostume", "PopUpCostume");
+		PopCostumeController pop = AM.PopCostumeSelect.AddComponent<PopCostumeController>();
+		pop.Tittle = new GameObject[3];
+		pop.Costume = new GameObject[3];
+		Sprite[] play = Layout.Arts("btn_playcostume", 2);
+		for (int i = 0; i < 3; i++)
+		{
+			pop.Tittle[i] = At(Layout.Spr("Tittle" + (i + 1), AM.PopCostumeSelect, "tittleKadek8"), -2f + 2f * i, 1.5f, -0.1f);
+			pop.Costume[i] = At(Layout.Spr("Costume" + (i + 1), AM.PopCostumeSelect, null, 0.2f, 0.25f), -2f + 2f * i, 0f, -0.1f);
+			pop.Costume[i].AddComponent<Animator>();
+			At(Layout.Btn<PopCostumeBtnController>("Btn_Play" + (i + 1), AM.PopCostumeSelect).gameObject, -2f + 2f * i, -1.5f, -0.1f).GetComponent<PopCostumeBtnController>().spr = play;
+		}
+		pop.spriteAllNumberCoin = Layout.Arts("NumberCoin", 10, 0.3f, 0.4f);
+		pop.spriteRendererAllDigitCoin = Digits("Coin", At(Layout.Obj("Coin", AM.PopCostumeSelect), 1f, 2.5f, -0.1f), 4, 0f, 0f);
+	}
+
+	/// <summary>A boss: its art, the fade it dies with, and the weapons it carries.</summary>
+	static GameObject Boss(string name, params GameObject[] weapons)
+	{
+		GameObject boss = Layout.Prefab(name);
+		boss.AddComponent<SpriteRenderer>().sprite = Layout.Art(name, 2.4f, 2.4f);
+		boss.AddComponent<FadeSprite>();
+		foreach (GameObject weapon in weapons)
+		{
+			weapon.transform.SetParent(boss.transform, false);
+			weapon.transform.localPosition = new Vector3(-0.8f, 0.5f, -0.1f);
+		}
+		return boss;
+	}
+
+	/// <summary>A weapon carried by a boss, its collider off until it is sent out (BossController.Fire).</summary>
+	static GameObject Weapon(string name, float w, float h, string part = null)
+	{
+		GameObject weapon = Character(name, w, h);
+		weapon.GetComponent<BoxCollider2D>().size = new Vector2(0.1f, 0.1f);
+		weapon.GetComponent<BoxCollider2D>().enabled = false;
+		if (part != null)
+			Layout.Spr(part, weapon, null, w, h);
+		return weapon;
 	}
 
 	static GameObject[] Obstacles(string map)

@@ -95,6 +95,13 @@ namespace UnityEngine
 		}
 		static float Wrap(double a) { a %= 360; return (float)(a < 0 ? a + 360 : a); }
 
+		/// <summary>The vector turned by this rotation.</summary>
+		public static Vector3 operator *(Quaternion q, Vector3 v)
+		{
+			Vector3 t = new Vector3(q.y * v.z - q.z * v.y, q.z * v.x - q.x * v.z, q.x * v.y - q.y * v.x) * 2f;
+			return v + t * q.w + new Vector3(q.y * t.z - q.z * t.y, q.z * t.x - q.x * t.z, q.x * t.y - q.y * t.x);
+		}
+
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(

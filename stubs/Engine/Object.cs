@@ -283,9 +283,10 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
-		public void Translate(Vector3 v) { position += v; }
-		public void Translate(float x, float y, float z) { position += new Vector3(x, y, z); }
-		public void Translate(Vector3 v, Space space) { position += v; }
+		/// <summary>Along the object's own axes (Space.Self), as Unity's default is.</summary>
+		public void Translate(Vector3 v) { Translate(v, Space.Self); }
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
+		public void Translate(Vector3 v, Space space) { position += space == Space.World ? v : rotation * v; }
 		public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 axis, float angle) { Rotate(axis * angle); }

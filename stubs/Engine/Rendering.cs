@@ -96,6 +96,13 @@ namespace UnityEngine
 		public int sortingOrder;
 		public string sortingLayerName = "Default";
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+
+		/// <summary>The world box around a w by h rectangle turned by a rotation.</summary>
+		internal static Vector3 Turned(Quaternion q, float w, float h)
+		{
+			Vector3 a = q * new Vector3(w, 0, 0), b = q * new Vector3(0, h, 0);
+			return new Vector3(Math.Abs(a.x) + Math.Abs(b.x), Math.Abs(a.y) + Math.Abs(b.y), 0);
+		}
 	}
 
 	public class SpriteRenderer : Renderer
@@ -108,7 +115,7 @@ namespace UnityEngine
 			get
 			{
 				Vector3 size = sprite == null ? Vector3.zero : Vector3.Scale(sprite.bounds.size, transform.lossyScale);
-				return new Bounds(transform.position, new Vector3(Math.Abs(size.x), Math.Abs(size.y), 0));
+				return new Bounds(transform.position, Turned(transform.rotation, size.x, size.y));
 			}
 		}
 	}
@@ -135,8 +142,8 @@ namespace UnityEngine
 			{
 				Vector3 s = transform.lossyScale;
 				Vector2 size = Size();
-				Vector3 center = transform.position + new Vector3(offset.x * s.x, offset.y * s.y, 0);
-				return new Bounds(center, new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), 0));
+				Vector3 center = transform.position + transform.rotation * new Vector3(offset.x * s.x, offset.y * s.y, 0);
+				return new Bounds(center, Renderer.Turned(transform.rotation, size.x * s.x, size.y * s.y));
 			}
 		}
 	}
