@@ -168,7 +168,8 @@ public class BossController : MonoBehaviour {
 			SVB = 1;
 			break;
 		default:
-			bossTargeted = true;
+			// Open to slashes while in its place; a cut throws it back out of reach for a moment.
+			bossTargeted = Vector3.Distance(Boss.transform.position, spot) <= 0.1f;
 			countTimerShoot += Time.deltaTime;
 			if(countTimerShoot >= timerShoot){
 				countTimerShoot = 0f;
@@ -283,7 +284,8 @@ public class BossController : MonoBehaviour {
 	/// </summary>
 	void Shoot () {
 		for(int i = 0; i < LS.listBullet.Count; i++){
-			if(!LS.listBullet[i].activeInHierarchy){
+			// One that hit the hero lies in the obstacle list until the street takes it away.
+			if(!LS.listBullet[i].activeInHierarchy && !LS.obstacleList.Contains(LS.listBullet[i])){
 				GameObject bullet = LS.listBullet[i];
 				bullet.name = "Bullet";
 				bullet.SetActive(true);
@@ -369,7 +371,8 @@ public class BossController : MonoBehaviour {
 				GM.DoAchievementUnlock(GameManager.Achievement.achievement_first_boss);
 			}
 			Boss.GetComponent<FadeSprite>().Init(GM.DM.speedFade);
-			Boss.AddComponent<Explosion>().Init(Boss.transform.position, false, false);
+			// The blast goes with its own holder, whenever the boss is taken away.
+			new GameObject("BossExplosion").AddComponent<Explosion>().Init(Boss.transform.position, false, true);
 		}
 	}
 

@@ -528,8 +528,9 @@ public class KadekController : MonoBehaviour {
                                     }
                                     startSlash = false;
                                     ChangeLine(currentLine);
-                                    // Only Victim kills add rage; obstacles slashed here do not.
-                                    if (targetObject.GetComponent<ObjectScript>().tipe == ObjectController.ObjectType.Victim)
+                                    // Only Victim kills add rage; obstacles slashed here do not, nor
+                                    // the boss when something was queued during the dash to it.
+                                    if (targetObject.GetComponent<ObjectScript>() != null && targetObject.GetComponent<ObjectScript>().tipe == ObjectController.ObjectType.Victim)
                                     {
                                         // Rage gain is the base increment plus 10% of it per
                                         // rageMultiplier step. For example, base 10 with
@@ -552,7 +553,7 @@ public class KadekController : MonoBehaviour {
                                     //Powerup
                                     if (onPu)
                                     {
-                                        if (targetObject.GetComponent<ObjectScript>().tipe == ObjectController.ObjectType.Victim)
+                                        if (targetObject.GetComponent<ObjectScript>() != null && targetObject.GetComponent<ObjectScript>().tipe == ObjectController.ObjectType.Victim)
                                         {
                                             // A miss raises the chance by 1 up to the configured
                                             // cap. A drop resets the chance to 5 and heals 15

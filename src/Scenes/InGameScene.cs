@@ -156,8 +156,10 @@ public static class InGameScene
 	{
 		GameObject end = At(Layout.Obj("EndStage", camera), 0f, 0f, 0.6f);
 		Sprite[] buttons = Layout.Arts("btn_endstage", 6);
-		foreach (string name in new[] { "btn_next", "btn_next2", "btn_resume", "btn_costume" })
+		foreach (string name in new[] { "btn_next", "btn_resume", "btn_costume" })
 			Layout.Btn<EndGameMenuController>(name, end).sprBtn = buttons;
+		// In its place while the next map is still locked: shown, not pressed (sprBtn has no pair for it).
+		Layout.Spr("btn_next2", end);
 		EndGameMenuController resume = end.transform.Find("btn_resume").GetComponent<EndGameMenuController>();
 		resume.spriteAllNumber = number;
 		resume.spriteRendererAllDigit = Digits("Left", resume.gameObject, 7, 0f, -0.5f);

@@ -124,14 +124,14 @@ public static class SplashScene
 		DM.KadekSpeedAnimations = new float[DM.KadekAnimations.Length];
 		for (int i = 0; i < DM.KadekSpeedAnimations.Length; i++)
 			DM.KadekSpeedAnimations[i] = 1f;
-		DM.bossMoveSpeed = 3f;
-		DM.bossBulletSpeed = 8f;
+		DM.bossMoveSpeed = 4f;
+		DM.bossBulletSpeed = 5f;
 		DM.scoreBoss = 15000;
 		DM.bossLineY = new float[] { -0.2f, -0.9f, -1.6f, -2.3f, -3f };
 		// Six stages a map, a boss each (BossController reads them at stage - 1).
 		DM.boss = new DataManager.BossStatus[6];
 		for (int i = 0; i < DM.boss.Length; i++)
-			DM.boss[i] = new DataManager.BossStatus { mapName = DM.mapStat.name[i], bossAtkTimer = new float[] { 3f, 3f, 2.5f, 2.5f, 2f, 2f }, bossShootTimer = new float[] { 2f, 2f, 1.5f, 1.5f, 1f, 1f }, bossHealth = new float[] { 8f, 10f, 12f, 14f, 16f, 20f } };
+			DM.boss[i] = new DataManager.BossStatus { mapName = DM.mapStat.name[i], bossAtkTimer = new float[] { 3f, 3f, 2.5f, 2.5f, 2f, 2f }, bossShootTimer = new float[] { 2f, 2f, 1.5f, 1.5f, 1f, 1f }, bossHealth = new float[] { 5f, 6f, 7f, 8f, 9f, 10f } };
 		DM.chanceSpawnPU = 10f;
 		DM.damageBullet = 10;
 		DM.damageExplosion = 20;
