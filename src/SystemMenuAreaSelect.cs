@@ -15,6 +15,9 @@ public class SystemMenuAreaSelect : MonoBehaviour {
 	private GameObject SettingPopUp, DailyLogin;
 	private bool pick, setting;
 	private int idx;
+	// The looks LoadSystemsObject.LoadVictim never spawns: it swaps them for another look, or its
+	// ranges stop short of them.
+	private static readonly int[] victimNeverSpawned = { 1, 5, 16, 23, 28, 31, 41, 42, 49, 51, 52, 56, 63 };
 
 	void Start () {
 		GM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
@@ -116,7 +119,7 @@ public class SystemMenuAreaSelect : MonoBehaviour {
 		for (int i = 0; i < GM.DM.idx_mission.Length; i++) {
 			do
 				GM.DM.idx_mission[i] = Random.Range (0, sprVictim.Length);
-			while (System.Array.IndexOf (GM.DM.idx_mission, GM.DM.idx_mission[i]) < i);
+			while (System.Array.IndexOf (GM.DM.idx_mission, GM.DM.idx_mission[i]) < i || System.Array.IndexOf (victimNeverSpawned, GM.DM.idx_mission[i]) >= 0);
 			GM.DM.count_mission[i] = 0;
 		}
 		GM.DM.mis_complete = false;

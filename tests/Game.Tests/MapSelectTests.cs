@@ -58,6 +58,19 @@ public class MapSelectTests
 		Assert.Equal(Day(1), PlayerPrefs.GetString("LoginDate"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LoginStreak"));
 		Assert.Equal(1, Play.GM.DM.loginStreak);
+
+		// Every new day's mission holds only looks that LoadSystemsObject.LoadVictim spawns.
+		int[] neverSpawned = { 1, 5, 16, 23, 28, 31, 41, 42, 49, 51, 52, 56, 63 };
+		SystemMenuAreaSelect SAS = Play.Find("ScriptMenuAreaSelect").GetComponent<SystemMenuAreaSelect>();
+		for (int day = 0; day < 10; day++)
+		{
+			Play.GM.DM.loginDate = Day(0);
+			SAS.ShowLoginStat();
+			Assert.Equal(5, new System.Collections.Generic.HashSet<int>(Play.GM.DM.idx_mission).Count);
+			Assert.DoesNotContain(Play.GM.DM.idx_mission, look => Array.IndexOf(neverSpawned, look) >= 0);
+			UnityEngine.Object.Destroy(Play.Find("DailyLogin"));
+			Engine.Frame();
+		}
 	}
 
 	[Fact]
