@@ -2,7 +2,6 @@
 using System;
 using System.IO;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.SavedGame;
 
@@ -41,13 +40,6 @@ namespace GooglePlayGames
 		{
 			if (DebugLogEnabled)
 				Debug.Log("PlayGamesPlatform: activated");
-		}
-
-		public ILocalUser localUser { get { return Social.localUser; } }
-
-		public void Authenticate(Action<bool> callback)
-		{
-			Social.localUser.Authenticate(callback);
 		}
 
 		public string GetUserId()
@@ -95,7 +87,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
 	{
 		Success,
 		AuthenticationError,
-		BadInputError,
 		InternalError
 	}
 
@@ -107,22 +98,18 @@ namespace GooglePlayGames.BasicApi.SavedGame
 	public interface ISavedGameMetadata
 	{
 		string Filename { get; }
-		string Description { get; }
 		TimeSpan TotalTimePlayed { get; }
 	}
 
 	public struct SavedGameMetadataUpdate
 	{
 		TimeSpan? playedTime;
-		string description;
 
 		public TimeSpan? UpdatedPlayedTime { get { return playedTime; } }
-		public string UpdatedDescription { get { return description; } }
 
 		public class Builder
 		{
 			TimeSpan? playedTime;
-			string description;
 
 			public Builder WithUpdatedPlayedTime(TimeSpan time)
 			{
@@ -132,7 +119,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
 
 			public Builder WithUpdatedDescription(string text)
 			{
-				description = text;
 				return this;
 			}
 
@@ -140,7 +126,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			{
 				SavedGameMetadataUpdate update = new SavedGameMetadataUpdate();
 				update.playedTime = playedTime;
-				update.description = description;
 				return update;
 			}
 		}
@@ -158,13 +143,12 @@ namespace GooglePlayGames.BasicApi.SavedGame
 	class SavedGameMetadata : ISavedGameMetadata
 	{
 		public string Filename { get; set; }
-		public string Description { get; set; }
 		public TimeSpan TotalTimePlayed { get; set; }
 	}
 
 	// One save per name: <persistentDataPath>/savedgames/<name> holds the bytes and <name>.meta
-	// the played time (ticks) and the description. There is only one copy, so there is never a
-	// conflict to resolve. Opening a save that does not exist yet gives an empty one, as a new save.
+	// the played time (ticks). There is only one copy, so there is never a conflict to resolve.
+	// Opening a save that does not exist yet gives an empty one, as a new save.
 	// Every call needs the local user signed in. Callbacks are called at once.
 	class FileSavedGameClient : ISavedGameClient
 	{
@@ -173,17 +157,10 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			get { return Path.Combine(Application.persistentDataPath, "savedgames"); }
 		}
 
-		static bool ValidName(string name)
-		{
-			return !string.IsNullOrEmpty(name) && name == Path.GetFileName(name) && name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
-		}
-
-		static SavedGameRequestStatus Check(ISavedGameMetadata metadata)
+		static SavedGameRequestStatus Check()
 		{
 			if (!Social.localUser.authenticated)
 				return SavedGameRequestStatus.AuthenticationError;
-			if (metadata == null || !ValidName(metadata.Filename))
-				return SavedGameRequestStatus.BadInputError;
 			return SavedGameRequestStatus.Success;
 		}
 
@@ -192,8 +169,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 		{
 			SavedGameMetadata game = new SavedGameMetadata();
 			game.Filename = filename;
-			game.Description = "";
-			SavedGameRequestStatus status = Check(game);
+			SavedGameRequestStatus status = Check();
 			if (status == SavedGameRequestStatus.Success)
 			{
 				try
@@ -204,8 +180,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
 						string[] lines = File.ReadAllLines(metaPath);
 						if (lines.Length > 0)
 							game.TotalTimePlayed = TimeSpan.FromTicks(long.Parse(lines[0]));
-						if (lines.Length > 1)
-							game.Description = lines[1];
 					}
 				}
 				catch (Exception e)
@@ -220,7 +194,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 
 		public void ReadBinaryData(ISavedGameMetadata metadata, Action<SavedGameRequestStatus, byte[]> completedCallback)
 		{
-			SavedGameRequestStatus status = Check(metadata);
+			SavedGameRequestStatus status = Check();
 			byte[] data = null;
 			if (status == SavedGameRequestStatus.Success)
 			{
@@ -242,23 +216,19 @@ namespace GooglePlayGames.BasicApi.SavedGame
 		public void CommitUpdate(ISavedGameMetadata metadata, SavedGameMetadataUpdate updateForMetadata, byte[] savedData,
 			Action<SavedGameRequestStatus, ISavedGameMetadata> callback)
 		{
-			SavedGameRequestStatus status = Check(metadata);
-			if (status == SavedGameRequestStatus.Success && savedData == null)
-				status = SavedGameRequestStatus.BadInputError;
+			SavedGameRequestStatus status = Check();
 			SavedGameMetadata game = null;
 			if (status == SavedGameRequestStatus.Success)
 			{
 				game = new SavedGameMetadata();
 				game.Filename = metadata.Filename;
 				game.TotalTimePlayed = updateForMetadata.UpdatedPlayedTime ?? metadata.TotalTimePlayed;
-				game.Description = updateForMetadata.UpdatedDescription ?? metadata.Description ?? "";
 				try
 				{
 					Directory.CreateDirectory(Folder);
 					string path = Path.Combine(Folder, game.Filename);
-					WriteAtomically(path, savedData);
-					string meta = game.TotalTimePlayed.Ticks + "\n" + game.Description.Replace('\r', ' ').Replace('\n', ' ') + "\n";
-					WriteAtomically(path + ".meta", System.Text.Encoding.UTF8.GetBytes(meta));
+					File.WriteAllBytes(path, savedData);
+					File.WriteAllText(path + ".meta", game.TotalTimePlayed.Ticks + "\n");
 				}
 				catch (Exception e)
 				{
@@ -269,13 +239,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			}
 			if (callback != null)
 				callback(status, game);
-		}
-
-		static void WriteAtomically(string path, byte[] bytes)
-		{
-			string temp = path + ".tmp";
-			File.WriteAllBytes(temp, bytes);
-			File.Move(temp, path, true);
 		}
 	}
 }

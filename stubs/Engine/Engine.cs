@@ -152,19 +152,14 @@ namespace UnityEngine
 		public static void Tap()
 		{
 			Input.mouseDown = true;
-			Input.mouseHeld = true;
 			Frame();
-			Input.mouseHeld = false;
 			Input.mouseUp = true;
 			Frame();
 		}
 
 		public static void Key(KeyCode key)
 		{
-			Input.keysDown.Add(key);
-			Input.keysHeld.Add(key);
 			Frame();
-			Input.keysHeld.Remove(key);
 			Input.keysUp.Add(key);
 			Frame();
 		}

@@ -106,21 +106,6 @@ namespace UnityEngine
 			foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
 			return null;
 		}
-		public T[] GetComponents<T>() where T : class
-		{
-			return components.Where(c => !c.destroyed).OfType<T>().ToArray();
-		}
-		public T GetComponentInChildren<T>() where T : class
-		{
-			T found = GetComponent<T>();
-			if (found != null) return found;
-			foreach (Transform child in transform)
-			{
-				found = child.gameObject.GetComponentInChildren<T>();
-				if (found != null) return found;
-			}
-			return null;
-		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponentInternal(typeof(T), true); }
 		public Component AddComponent(Type type) { return AddComponentInternal(type, true); }
@@ -178,11 +163,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			return Engine.AllObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-		}
 	}
 
 	public class Component : Object
@@ -193,8 +173,6 @@ namespace UnityEngine
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-		public T GetComponentInChildren<T>() where T : class { return owner.GetComponentInChildren<T>(); }
-		public T[] GetComponents<T>() where T : class { return owner.GetComponents<T>(); }
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			owner.SendMessage(methodName, value, options);
@@ -218,7 +196,6 @@ namespace UnityEngine
 				}
 			}
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && owner.activeInHierarchy; } }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -281,7 +258,6 @@ namespace UnityEngine
 			set { localRotation = value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
 		/// <summary>Along the object's own axes (Space.Self), as Unity's default is.</summary>
 		public void Translate(Vector3 v) { Translate(v, Space.Self); }
@@ -295,7 +271,6 @@ namespace UnityEngine
 
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 
 		public Transform Find(string path)
 		{
@@ -330,22 +305,10 @@ namespace UnityEngine
 			object[] args = m.GetParameters().Length == 0 ? null : new[] { value };
 			return Engine.StartRoutine(this, (IEnumerator)m.Invoke(this, args));
 		}
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Engine.Routine r in routines) if (r.method == methodName) r.done = true;
-		}
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.routine.done = true; }
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Engine.Routine r in routines) if (r.stack.Count > 0 && r.stack.First() == routine) r.done = true;
-		}
 		public void StopAllCoroutines() { foreach (Engine.Routine r in routines) r.done = true; }
 
 		public void Invoke(string methodName, float time) { invokes.Add(new Engine.Timed { method = methodName, at = Time.time + time, repeat = -1 }); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add(new Engine.Timed { method = methodName, at = Time.time + time, repeat = repeatRate }); }
-		public void CancelInvoke() { invokes.Clear(); }
-		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
-		public bool IsInvoking(string methodName) { return invokes.Any(i => i.method == methodName); }
 	}
 
 	public class YieldInstruction { }
@@ -356,7 +319,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		internal int readyFrame;
-		public bool allowSceneActivation = true;
 		public bool isDone { get { return Time.frameCount >= readyFrame; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
 	}

@@ -93,8 +93,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public int sortingOrder;
-		public string sortingLayerName = "Default";
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		/// <summary>The world box around a w by h rectangle turned by a rotation.</summary>
@@ -109,7 +107,7 @@ namespace UnityEngine
 	{
 		public Sprite sprite;
 		public Color color = Color.white;
-		public bool flipX, flipY;
+		public bool flipX;
 		public override Bounds bounds
 		{
 			get
@@ -124,16 +122,11 @@ namespace UnityEngine
 	{
 		public List<Vector3> positions = new List<Vector3>();
 		public int positionCount { get { return positions.Count; } set { while (positions.Count < value) positions.Add(Vector3.zero); if (positions.Count > value) positions.RemoveRange(value, positions.Count - value); } }
-		public void SetVertexCount(int count) { positionCount = count; }
 		public void SetPosition(int index, Vector3 position) { if (index >= positionCount) positionCount = index + 1; positions[index] = position; }
-		public Vector3 GetPosition(int index) { return positions[index]; }
-		public void SetWidth(float start, float end) { }
-		public void SetColors(Color start, Color end) { }
 	}
 
 	public class Collider2D : Behaviour
 	{
-		public bool isTrigger = true;
 		public Vector2 offset;
 		public virtual Vector2 Size() { SpriteRenderer sr = GetComponent<SpriteRenderer>(); return sr == null || sr.sprite == null ? Vector2.one : (Vector2)sr.sprite.bounds.size; }
 		public Bounds bounds
@@ -162,10 +155,8 @@ namespace UnityEngine
 
 	public struct AnimatorStateInfo
 	{
-		internal string state;
 		public float normalizedTime { get; internal set; }
 		public float length { get; internal set; }
-		public bool IsName(string name) { return state == name; }
 	}
 
 	/// <summary>Plays named states; a state's length is one second unless the layout sets it.</summary>
@@ -175,7 +166,6 @@ namespace UnityEngine
 		public float speed = 1f;
 		public Dictionary<string, float> lengths = new Dictionary<string, float>();
 		float startTime;
-		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
 		public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
 		public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
@@ -190,12 +180,8 @@ namespace UnityEngine
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
 		{
 			float len = Length(state);
-			return new AnimatorStateInfo { state = state, length = len, normalizedTime = (Time.time - startTime) * speed / len };
+			return new AnimatorStateInfo { length = len, normalizedTime = (Time.time - startTime) * speed / len };
 		}
-		public void SetTrigger(string name) { parameters[name] = true; }
-		public void SetBool(string name, bool value) { parameters[name] = value; }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
 	}
 
 	public class AudioClip : Object
@@ -209,7 +195,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool loop, mute, playOnAwake;
+		public bool loop, mute;
 		float playingUntil = -1f;
 		public bool isPlaying { get { return playingUntil >= 0 && (loop || Time.time < playingUntil); } }
 		public void Play() { if (clip != null) playingUntil = Time.time + clip.length; }
@@ -233,7 +219,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 5f;
 		public static Camera main { get { GameObject go = GameObject.Find("Main Camera"); return go == null ? null : go.GetComponent<Camera>(); } }
 	}
 }

@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static float time { get; private set; }
 		public static float unscaledTime { get; private set; }
 		public static int frameCount { get; private set; }
-		public static float fixedDeltaTime = Engine.Step;
 		internal static void Advance()
 		{
 			frameCount++;
@@ -31,18 +30,14 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static bool mouseDown, mouseUp, mouseHeld;
-		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>(), keysHeld = new HashSet<KeyCode>();
+		internal static bool mouseDown, mouseUp;
+		internal static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
 		public static readonly LocationService location = new LocationService();
-		public static Vector3 mousePosition = Vector3.zero;
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
-		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keysHeld.Contains(key); }
-		internal static void EndFrame() { mouseDown = false; mouseUp = false; keysDown.Clear(); keysUp.Clear(); }
-		internal static void Reset() { EndFrame(); mouseHeld = false; keysHeld.Clear(); }
+		internal static void EndFrame() { mouseDown = false; mouseUp = false; keysUp.Clear(); }
+		internal static void Reset() { EndFrame(); }
 	}
 
 	public enum LocationServiceStatus { Stopped, Initializing, Running, Failed }
@@ -63,7 +58,6 @@ namespace UnityEngine
 		public static Action<string> output = Console.WriteLine;
 		public static void Log(object message) { output(message == null ? "Null" : message.ToString()); }
 		public static void LogWarning(object message) { output("Warning: " + message); }
-		public static void LogError(object message) { output("Error: " + message); }
 		public static void LogException(Exception e) { output("Exception: " + e); }
 	}
 
@@ -111,17 +105,11 @@ namespace UnityEngine
 		}
 		internal static void Reload() { prefs = null; }
 		public static void SetInt(string key, int value) { Prefs[key] = JsonSerializer.SerializeToElement(value); }
-		public static void SetFloat(string key, float value) { Prefs[key] = JsonSerializer.SerializeToElement(value); }
 		public static void SetString(string key, string value) { Prefs[key] = JsonSerializer.SerializeToElement(value ?? ""); }
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			JsonElement e;
 			return Prefs.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out int v) ? v : defaultValue;
-		}
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			JsonElement e;
-			return Prefs.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle() : defaultValue;
 		}
 		public static string GetString(string key, string defaultValue = "")
 		{
@@ -130,7 +118,6 @@ namespace UnityEngine
 		}
 		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
 		public static void DeleteKey(string key) { Prefs.Remove(key); }
-		public static void DeleteAll() { Prefs.Clear(); }
 		public static void Save()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
@@ -142,7 +129,6 @@ namespace UnityEngine
 	{
 		static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
 		public static T FromJson<T>(string json) { return JsonSerializer.Deserialize<T>(json, options); }
-		public static string ToJson(object obj) { return JsonSerializer.Serialize(obj, obj.GetType(), options); }
 	}
 
 	public class WWWForm
