@@ -1,4 +1,4 @@
-// Stand-in for Unity's Social API: one local user that always signs in; scores and achievement progress are recorded in memory.
+// Stand-in for Unity's Social API: one local user that always signs in, a second after asking; scores and achievement progress are recorded in memory.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -16,8 +16,8 @@ namespace UnityEngine.SocialPlatforms
 	// sign-in state is the same through both, as when Play Games is the active platform.
 	public class LocalUser : ILocalUser
 	{
-		// The id the player gets on sign-in. The host may set it before the game starts.
-		public static string PlayerId = "local_player";
+		// The id the player gets on sign-in.
+		const string PlayerId = "local_player";
 
 		bool signedIn;
 
@@ -26,12 +26,16 @@ namespace UnityEngine.SocialPlatforms
 		// Empty until the player has signed in.
 		public string id { get { return signedIn ? PlayerId : ""; } }
 
-		// Always succeeds; the callback is called at once.
+		// Always succeeds. The answer comes a second later, on a later frame, as after a real
+		// sign-in's round trip over the network.
 		public void Authenticate(Action<bool> callback)
 		{
-			signedIn = true;
-			if (callback != null)
-				callback(true);
+			Engine.Later(1f, () =>
+			{
+				signedIn = true;
+				if (callback != null)
+					callback(true);
+			});
 		}
 	}
 }

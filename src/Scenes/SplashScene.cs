@@ -73,6 +73,8 @@ public static class SplashScene
 		DM.costumeStatus.def = new int[] { 0, 10, 20 };
 		DM.costumeStatus.rage = new int[] { 0, 10, 20 };
 		DM.costumeStatus.score = new int[] { 0, 10, 20 };
+		// A new save's login date, until the sign-in has answered and the save is read.
+		DM.loginDate = "first";
 		DM.idx_mission = new int[5];
 		DM.count_mission = new int[5];
 		DM.init_price_continue = 20;

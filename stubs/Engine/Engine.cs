@@ -16,6 +16,7 @@ namespace UnityEngine
 		static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
 		static readonly List<Object> toDestroy = new List<Object>();
 		static readonly List<KeyValuePair<float, Object>> delayedDestroy = new List<KeyValuePair<float, Object>>();
+		static readonly List<KeyValuePair<float, Action>> answers = new List<KeyValuePair<float, Action>>();
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 		static int pendingScene = -1;
 		static GameObject mouseTarget;
@@ -41,6 +42,7 @@ namespace UnityEngine
 			roots.Clear();
 			toDestroy.Clear();
 			delayedDestroy.Clear();
+			answers.Clear();
 			touching.Clear();
 			pendingScene = -1;
 			loadedScene = -1;
@@ -106,12 +108,33 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in live) if (mb.started && Alive(mb)) Call(mb, "FixedUpdate");
 			Triggers();
 			foreach (MonoBehaviour mb in live) if (mb.started && Alive(mb)) Call(mb, "Update");
+			Answers();
 			foreach (MonoBehaviour mb in Live()) RunInvokes(mb);
 			foreach (MonoBehaviour mb in Live()) RunRoutines(mb, false);
 			foreach (MonoBehaviour mb in live) if (mb.started && Alive(mb)) Call(mb, "LateUpdate");
 			foreach (MonoBehaviour mb in Live()) RunRoutines(mb, true);
 			EndOfFrame();
 			Input.EndFrame();
+		}
+
+		/// <summary>
+		/// An outside service's answer: called back on a later frame, once that many seconds of game
+		/// time have gone by, paused or not.
+		/// </summary>
+		internal static void Later(float seconds, Action answer)
+		{
+			answers.Add(new KeyValuePair<float, Action>(Time.unscaledTime + seconds, answer));
+		}
+
+		static void Answers()
+		{
+			List<KeyValuePair<float, Action>> due = answers.Where(a => a.Key <= Time.unscaledTime).ToList();
+			answers.RemoveAll(a => a.Key <= Time.unscaledTime);
+			foreach (KeyValuePair<float, Action> a in due)
+			{
+				try { a.Value(); }
+				catch (Exception e) { Debug.LogException(e); }
+			}
 		}
 
 		static void EndOfFrame()

@@ -59,8 +59,8 @@ public class OnlineTests : IDisposable
 		PlayerPrefs.SetInt("Coin", 3);
 		Play.Restart();
 		Engine.Frame();
+		Play.Until(() => !Play.GM.mWaitingForAuth, 2f, "sign-in");
 		Assert.True(CloudSaver.singleton.userSignedIn);
-		Assert.False(Play.GM.mWaitingForAuth);
 		Assert.Equal(25, Play.GM.DM.totalCoin);
 		Assert.Equal(25, PlayerPrefs.GetInt("Coin"));
 		Assert.False(Play.Shown("ConflictPop(Clone)"));
@@ -79,7 +79,7 @@ public class OnlineTests : IDisposable
 		PlayerPrefs.SetString("LastDate", DateTime.Now.AddDays(1).ToString("dd/MM/yyyy"));
 
 		Play.Restart();
-		Engine.Frame();
+		Play.Until(() => Play.Shown("ConflictPop(Clone)"), 2f, "conflict popup");
 		Assert.Equal("Main Camera", Play.Find("ConflictPop(Clone)").transform.parent.name);
 		Play.Wait(3f);
 		Assert.True(Play.GM.mWaitingForAuth && Play.GM.pauseGame);
@@ -192,6 +192,7 @@ public class OnlineTests : IDisposable
 
 		Play.Restart();
 		Engine.Frame();
+		Play.Until(() => !Play.GM.mWaitingForAuth, 2f, "sign-in");
 		Play.GM.DoAchievementUnlock(GameManager.Achievement.achievement_first_blood);
 		Assert.Empty(Social.ReportedProgress);
 		Assert.Equal(1, Play.GM.DM.count_achievement);
@@ -212,13 +213,24 @@ public class OnlineTests : IDisposable
 		Play.Until(() => Play.Shown(title), 30f, "title");
 		Assert.False(Play.Shown(country == "Indonesia" ? "tittle_Kadek(Clone)" : "tittle_KadekIndo(Clone)"));
 
-		Play.GM.DM.bill = 7;
+		Play.GM.DM.bill = 150;
 		Play.GM.DM.seasonScore = 900;
 		Play.GM.SaveCoin();
 		bool indonesia = country == "Indonesia";
-		Assert.Equal(indonesia ? 7 : 0, Cloud().billSeason1);
+		Assert.Equal(indonesia ? 150 : 0, Cloud().billSeason1);
 		Assert.Equal(indonesia ? 900 : 0, Cloud().scoreSeason1);
-		Assert.Equal(indonesia ? 0 : 7, Cloud().bill);
+		Assert.Equal(indonesia ? 0 : 150, Cloud().bill);
+
+		// A second start the same way keeps the spend and its star: the sign-in answers once the
+		// country is known, so the cloud save is read in the country's layout.
+		Play.Restart();
+		Play.Until(() => Play.Shown(title), 30f, "title");
+		Assert.Equal(150, PlayerPrefs.GetInt("bill_season1"));
+		Play.GM.nextState = GameManager.SceneState.INGAME;
+		Play.GM.changeScene = true;
+		Play.Until(() => Engine.loadedScene == 5, 5f, "the run");
+		Engine.Frame();
+		Assert.Equal("Bronze", Play.Find("Stars").GetComponent<Animator>().state);
 	}
 
 	[Fact]
