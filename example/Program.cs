@@ -44,7 +44,9 @@ static class Program
 					Engine.Tap();
 					break;
 				case "key":
-					Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), rest));
+					KeyCode key;
+					if (Enum.TryParse(rest, true, out key) && Enum.IsDefined(key)) Engine.Key(key);
+					else goto default;
 					break;
 				case "type":
 					GameObject target = words.Length > 1 ? GameObject.Find(words[1]) : null;

@@ -275,7 +275,7 @@ public class OpenigControll : MonoBehaviour {
 	/// </summary>
 	void CreateShout(int id = 0)
 	{
-		Instantiate(GM.AM.kadeksiah, GM.AM.kadeksiah.transform.position, Quaternion.identity);
+		(Instantiate(GM.AM.kadeksiah, GM.AM.kadeksiah.transform.position, Quaternion.identity) as GameObject).GetComponent<PopObject>().Init(true);
 		timerIdle = 0.1f;
 	}
 

@@ -163,6 +163,9 @@ public static class InGameScene
 		EndGameMenuController resume = end.transform.Find("btn_resume").GetComponent<EndGameMenuController>();
 		resume.spriteAllNumber = number;
 		resume.spriteRendererAllDigit = Digits("Left", resume.gameObject, 7, 0f, -0.5f);
+		// Print only switches on the higher digits the points left need.
+		for (int i = 1; i < 7; i++)
+			resume.spriteRendererAllDigit[i].gameObject.SetActive(false);
 		Layout.Spr("st_clear", end, null, 1f, 0.3f).AddComponent<PopObject>();
 		end.SetActive(false);
 		return end;

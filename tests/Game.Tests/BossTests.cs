@@ -45,7 +45,11 @@ public class BossTests
 		Fight(() => BC.health <= 0f, 60f, "the boss down");
 		Play.Until(() => KC.stateKadek == KadekController.KadekState.ENDSTAGE, 5f, "the stage clear");
 		Play.Until(() => Play.Shown("btn_resume"), 10f, "the stage clear's buttons");
+		Engine.Frame();
 	}
+
+	/// <summary>The points left to the next map, as the stage clear shows them under btn_resume.</summary>
+	static string PointsLeft() { return Play.Number(Play.Find("btn_resume").GetComponent<EndGameMenuController>().spriteRendererAllDigit); }
 
 	[Fact]
 	public void ClearingTheStageBringsTheMapsBossThatShootsBackAndFallsToSlashes()
@@ -94,6 +98,7 @@ public class BossTests
 		ToBoss(DataManager.MapName.ARAB, 6);
 		DM.mapStat.locked[2] = false;
 		ToStageClear();
+		Assert.Equal("0", PointsLeft());
 		Assert.Equal(OC.SC.newScoreGO.ToString(), PlayerPrefs.GetString("ScoreMap1"));
 		Assert.True(Play.Shown("btn_next"));
 		Assert.False(Play.Shown("btn_next2"));
@@ -222,6 +227,7 @@ public class BossTests
 	{
 		ToBoss(DataManager.MapName.INDONESIA, 6);
 		ToStageClear();
+		Assert.Equal((OC.SC.targetScore - OC.SC.newScoreGO).ToString(), PointsLeft());
 		Assert.False(Play.Shown("btn_next"));
 		Assert.True(Play.Shown("btn_next2"));
 		Assert.False(Play.Shown("btn_costume"));

@@ -8,15 +8,6 @@ public class MapSelectTests
 
 	static ShowNumberController SC { get { return Play.Find("ScriptMenuAreaSelect").GetComponent<ShowNumberController>(); } }
 
-	/// <summary>The number a row of digit slots shows (slot 0 is the ones).</summary>
-	static string Shown(SpriteRenderer[] row)
-	{
-		string s = "";
-		foreach (SpriteRenderer digit in row)
-			if (digit.gameObject.activeSelf) s = digit.sprite.name.Substring(digit.sprite.name.Length - 1) + s;
-		return s;
-	}
-
 	/// <summary>The saved login state, read in by the game's own loader.</summary>
 	static Action SavedLogin(string date, int streak)
 	{
@@ -39,7 +30,7 @@ public class MapSelectTests
 	public void AnUnlockedMapLeadsToTheCostumeSelect()
 	{
 		Play.ToMapSelect();
-		Assert.Equal("0", Shown(SC.spriteRendererAllDigitCoin));
+		Assert.Equal("0", Play.Number(SC.spriteRendererAllDigitCoin));
 		Play.Click("INDONESIA");
 		Play.Until(() => Engine.loadedScene == 4, 5f, "costume select");
 		Assert.Equal(DataManager.MapName.INDONESIA, Play.GM.DM.map);
@@ -54,7 +45,7 @@ public class MapSelectTests
 		Claim();
 		Assert.Equal(2, Play.GM.DM.totalCoin);
 		Assert.Equal(2, PlayerPrefs.GetInt("Coin"));
-		Assert.Equal("2", Shown(SC.spriteRendererAllDigitCoin));
+		Assert.Equal("2", Play.Number(SC.spriteRendererAllDigitCoin));
 		Assert.Equal(Day(1), PlayerPrefs.GetString("LoginDate"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LoginStreak"));
 		Assert.Equal(1, Play.GM.DM.loginStreak);
@@ -93,8 +84,8 @@ public class MapSelectTests
 		Play.Wait(0.5f);
 		Assert.Equal(3, Engine.loadedScene);
 		Assert.True(Play.Shown("ReqMap"));
-		Assert.Equal("100000", Shown(SC.spriteRendererBurai));
-		Assert.Equal("300", Shown(SC.spriteRendererFreeC));
+		Assert.Equal("100000", Play.Number(SC.spriteRendererBurai));
+		Assert.Equal("300", Play.Number(SC.spriteRendererFreeC));
 
 		Play.Click("ReqMap");
 		Play.GM.DM.mapStat.score[0] = 150000;

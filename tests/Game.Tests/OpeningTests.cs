@@ -47,6 +47,9 @@ public class OpeningTests
 		Assert.Equal(0f, kadek.GetComponent<SpriteRenderer>().color.a);
 
 		Play.Until(() => Play.Shown("KadekSiah(Clone)"), 3f, "the shout");
+		Transform shout = Play.Find("KadekSiah(Clone)").transform;
+		Assert.Equal(0f, shout.localScale.x);
+		Play.Until(() => shout.localScale.x == 6f, 1f, "the shout to grow in and settle");
 		Play.Until(() => kadek.GetComponent<Animator>().state == "KadekRunSlow", 1f, "the runner");
 		Assert.Equal(1f, kadek.GetComponent<SpriteRenderer>().color.a);
 		Assert.False(Play.Shown("OpenigControll/CustomKadek"));

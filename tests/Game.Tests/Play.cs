@@ -78,6 +78,15 @@ public static class Play
 
 	public static bool Shown(string name) { return GameObject.Find(name) != null; }
 
+	/// <summary>The number a row of digit slots shows (slot 0 is the ones).</summary>
+	public static string Number(SpriteRenderer[] row)
+	{
+		string s = "";
+		foreach (SpriteRenderer digit in row)
+			if (digit.gameObject.activeSelf) s = digit.sprite.name.Substring(digit.sprite.name.Length - 1) + s;
+		return s;
+	}
+
 	/// <summary>A started game with the tutorial done, at the main menu's buttons.</summary>
 	public static void ToMainMenu()
 	{
