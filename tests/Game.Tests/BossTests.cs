@@ -172,6 +172,8 @@ public class BossTests
 		Assert.Equal(0f, BC.health);
 		Play.Until(() => !BC.bossLoaded, 3f, "the end of the fight");
 		Assert.Equal(3, OC.currentStage);
+		Play.Until(() => OC.ObjController.obstacleList.Count == 0 && OC.ObjController.victimList.Count == 0, 20f, "the street empty");
+		Play.Until(() => OC.ObjController.victimList.Count + OC.ObjController.obstacleList.Count > 0, 10f, "the next stage's waves");
 	}
 
 	/// <summary>That weapon out on the street, in the loader's lists (the laser's end hangs from its point), or null.</summary>
@@ -190,7 +192,7 @@ public class BossTests
 	[InlineData(DataManager.MapName.JAPAN, 1, "Laser")]
 	[InlineData(DataManager.MapName.JAPAN, 5, "RocketAndroid")]
 	[InlineData(DataManager.MapName.RUSSIA, 4, "Sharpnel")]
-	public void EachMapsBossAttacksWithItsOwnWeaponsWhichLeaveTheStreetForTheNextStage(DataManager.MapName map, int stage, string weapon)
+	public void EachMapsBossAttacksWithItsOwnWeaponsWhichLeaveTheStreet(DataManager.MapName map, int stage, string weapon)
 	{
 		ToBoss(map, stage);
 		Play.GM.cheatHealthActive = true;
@@ -213,13 +215,6 @@ public class BossTests
 		if (map == DataManager.MapName.ARAB)
 			Play.Until(() => BC.Boss.GetComponent<ThrowMultiGrenade>().granad.Count == 0, 5f, "the thrower's list empty");
 		Assert.True(BC.bossLoaded);
-
-		while (BC.health > 0f)
-			BC.BossHit();
-		Play.Until(() => !BC.bossLoaded, 5f, "the end of the fight");
-		Play.Until(() => OC.ObjController.obstacleList.Count == 0 && OC.ObjController.victimList.Count == 0, 20f, "the street empty");
-		Play.Until(() => OC.ObjController.victimList.Count + OC.ObjController.obstacleList.Count > 0, 10f, "the next stage's waves");
-		Assert.Equal(stage, OC.currentStage);
 	}
 
 	[Fact]

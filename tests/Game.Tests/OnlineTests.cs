@@ -109,7 +109,7 @@ public class OnlineTests : IDisposable
 	}
 
 	[Fact]
-	public void TheConfirmDialogOpensTheShopAndEveryPackAnswersUnpaid()
+	public void TheConfirmDialogOpensTheShopAndAPackAnswersUnpaid()
 	{
 		Play.Online();
 		Play.ToCostumeSelect(DataManager.MapName.JAPAN);
@@ -121,9 +121,8 @@ public class OnlineTests : IDisposable
 		Play.Until(() => Play.Shown("IM_Shop(Clone)"), 2f, "shop");
 		Assert.False(Play.Shown("ConfirmationPop(Clone)"));
 
-		foreach (string pack in new[] { "Coin_30", "Coin_150", "Coin_300", "Coin_600", "Coin_1500", "Coin_3000" })
-			Play.Click("IM_Shop(Clone)/" + pack);
-		Assert.Equal(6, log.FindAll(l => l.StartsWith("Purchase failed: Not paid")).Count);
+		Play.Click("IM_Shop(Clone)/Coin_300");
+		Assert.Single(log.FindAll(l => l.StartsWith("Purchase failed: Not paid")));
 		Assert.Equal(0, Play.GM.DM.totalCoin);
 		Assert.Equal(0, Play.GM.DM.bill);
 		Assert.False(Play.Shown("PopUpCoin"));

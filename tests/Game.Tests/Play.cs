@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -7,6 +10,20 @@ using Xunit;
 public static class Play
 {
 	public static string Data;
+
+	/// <summary>
+	/// Offline unless a test goes online: the default proxies point at a loopback port where nothing
+	/// listens, so the scripts take their offline paths on any machine. WebStandIn.Stop() puts this back.
+	/// </summary>
+	static Play()
+	{
+		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+		free.Start();
+		WebProxy nowhere = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port);
+		free.Stop();
+		HttpClient.DefaultProxy = nowhere;
+		WebRequest.DefaultWebProxy = nowhere;
+	}
 
 	/// <summary>A fresh start on a new, empty data folder (a first run).</summary>
 	public static void FirstStart()

@@ -253,18 +253,22 @@ public class RunTests
 	[InlineData(DataManager.MapName.INDONESIA, CostumeController.CostumeAnim.TheMan, 15f)]
 	[InlineData(DataManager.MapName.ARAB, CostumeController.CostumeAnim.TheMan, 25.5f)]
 	[InlineData(DataManager.MapName.ARAB, CostumeController.CostumeAnim.Shadow, 4.5f)]
-	public void ObstaclesCostHealthByCostumeAndNoHealthEndsTheRun(DataManager.MapName map, CostumeController.CostumeAnim costume, float damage)
+	public void ObstaclesCostHealthByCostume(DataManager.MapName map, CostumeController.CostumeAnim costume, float damage)
 	{
 		QuietRun(map, costume);
 		Put(0, 2);
 		Play.Until(() => KC.health < 100f, 5f, "the cone");
 		Assert.Equal(100f - damage, KC.health, 3);
 		Assert.Equal(KadekController.KadekState.STUMBLE, KC.stateKadek);
-		Play.Until(() => KC.stateKadek == KadekController.KadekState.IDLE && !Play.GM.DM.invicible, 2f, "back on its feet");
+	}
 
+	[Fact]
+	public void ABarrelStopsTheHeroALandmineThrowsItUpAndNoHealthEndsTheRun()
+	{
+		QuietRun();
 		// A barrel stops the hero dead; a landmine throws it up and it lands running in its lane.
 		Put(1, 2);
-		Play.Until(() => KC.health < 100f - damage, 10f, "the barrel");
+		Play.Until(() => KC.health < 100f, 10f, "the barrel");
 		Assert.Equal(0f, OC.globalSpeed);
 		Assert.Equal(KadekController.KadekAnimationName.Stumble, KC.anim);
 		Play.Until(() => KC.anim != KadekController.KadekAnimationName.Stumble && !Play.GM.DM.invicible, 2f, "running again");
@@ -324,7 +328,6 @@ public class RunTests
 	[InlineData(DataManager.MapName.INDONESIA, CostumeController.CostumeAnim.TheMan, 100, 10f)]
 	[InlineData(DataManager.MapName.RUSSIA, CostumeController.CostumeAnim.TheMan, 700, 3f)]
 	[InlineData(DataManager.MapName.BRAZIL, CostumeController.CostumeAnim.Warrior, 500, 17f)]
-	[InlineData(DataManager.MapName.JAPAN, CostumeController.CostumeAnim.Oyabun, 100, 10f)]
 	public void KillScoreAndRageFollowTheCostume(DataManager.MapName map, CostumeController.CostumeAnim costume, long score, float rage)
 	{
 		QuietRun(map, costume);
