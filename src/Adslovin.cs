@@ -34,7 +34,7 @@ public class Adslovin: MonoBehaviour
             String evttype = "|";
             string[] evParams = ev.Split(evttype.ToCharArray());
 
-            int bonus = int.Parse(evParams[1]);
+            double bonus = double.Parse(evParams[1], System.Globalization.CultureInfo.InvariantCulture);
         }
 
         // LOADEDREWARDED

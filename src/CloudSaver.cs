@@ -94,12 +94,16 @@ public class CloudSaver : MonoBehaviour{
             {
 
             };
+            // The bytes to write, set below before the open starts. The open answers later, so the
+            // write runs in its callback, on the save it has just opened.
+            byte[] saveBytes = null;
             Action<SavedGameRequestStatus, ISavedGameMetadata> openCallback = (status, game) =>
             {
                 if (status == SavedGameRequestStatus.Success)
                 {
                     currentGame = game;
                     PlayGamesPlatform.Instance.SavedGame.ReadBinaryData(game, readBinaryCallback);
+                    WriteSaveGame(game, saveBytes, callback);
                 }
             };
 
@@ -196,10 +200,8 @@ public class CloudSaver : MonoBehaviour{
                 PlayerPrefs.SetString("email", GM.DM.GoogleEmail);
                 // Both the open and the write run only while userSignedIn is true. The file name
                 // must match the one LoadGame reads.
+                saveBytes = SaveData.ToBytes(savedData);
                 ReadSaveGame("KillerDashGame", openCallback);
-                // This uses currentGame as it is at the moment of the call, not the value the open
-                // callback above sets later.
-                WriteSaveGame(currentGame, SaveData.ToBytes(savedData), callback);
             }
 
             else
@@ -284,8 +286,8 @@ public class CloudSaver : MonoBehaviour{
                 };
 
                 PlayerPrefs.SetString("email", GM.DM.GoogleEmail);
+                saveBytes = SaveData.ToBytes(savedData);
                 ReadSaveGame("KillerDashGame", openCallback);
-                WriteSaveGame(currentGame, SaveData.ToBytes(savedData), callback);
             }
         }
     }

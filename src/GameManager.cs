@@ -207,7 +207,8 @@ public class GameManager : MonoBehaviour {
 
 			yield return www;
 			Debug.Log ("Time on the server is now: " + www.text);
-			if (www.text != "") {
+			// The server's answer is date=date=time; any other body (an error page) takes the local date.
+			if (www.text.Split ('=').Length > 2) {
 				strArr = www.text.Split ('=');
 				strArr [0] = strArr [0].Trim ();
 				strArr [2] = strArr [2].Trim ();
@@ -2010,6 +2011,9 @@ public class GameManager : MonoBehaviour {
 	public string GetHtmlFromUri(string resource){
 		string html = string.Empty;
 		HttpWebRequest req = (HttpWebRequest)WebRequest.Create(resource);
+		// The check runs on the main thread: a network that does not answer within 5 seconds counts
+		// as no connection, so the game does not freeze for the default 100 seconds.
+		req.Timeout = 5000;
 		try
 		{
 			using (HttpWebResponse resp = (HttpWebResponse)req.GetResponse())

@@ -83,15 +83,16 @@ public class LocationDetection : MonoBehaviour {
 					maxWait--;
 				}
 
-				// The counter reaches zero only when the wait loop ran out while the service was
-				// still Initializing.
-				if (maxWait < 1) {
+				// Timed out only when the service is still Initializing after the wait loop ran out;
+				// it may have started during the last wait step.
+				if (Input.location.status == LocationServiceStatus.Initializing) {
 					print ("Timed out");
 					if (OnGetLocationFailed != null) {
 						OnGetLocationFailed ("Timed out");
 					}
 					DebugLog ("Time Out");
 					ClearEvent ();
+					Input.location.Stop ();
 					yield break;
 				}
 
@@ -101,6 +102,7 @@ public class LocationDetection : MonoBehaviour {
 					}
 					DebugLog ("Unable to determine device location");
 					ClearEvent ();
+					Input.location.Stop ();
 					yield break;
 				} else {
 					DebugLog ("Getting data from google");
@@ -120,15 +122,16 @@ public class LocationDetection : MonoBehaviour {
 						
 						foreach (GResult gR in googleResult.results) {
 							// City comes from the level 2 administrative area and region from
-							// level 1. The loop reads the single remaining result and then breaks.
-							result.city = gR.address_components.Find (x => x.types.Contains ("administrative_area_level_2")).long_name;
-							result.region = gR.address_components.Find (x => x.types.Contains ("administrative_area_level_1")).long_name;
-							result.country = gR.address_components.Find (x => x.types.Contains ("country")).long_name;
+							// level 1, each null when the result lacks it. The loop reads the single
+							// remaining result and then breaks.
+							result.city = gR.address_components.Find (x => x.types.Contains ("administrative_area_level_2"))?.long_name;
+							result.region = gR.address_components.Find (x => x.types.Contains ("administrative_area_level_1"))?.long_name;
+							result.country = gR.address_components.Find (x => x.types.Contains ("country"))?.long_name;
 							break;
 						}
-						// Marks the GPS data as complete so the IP lookup below does not overwrite
-						// city, region and country.
-						isLocationFullFill = true;
+						// Marks the GPS data as complete, when it names the country, so the IP lookup
+						// below does not overwrite city, region and country.
+						isLocationFullFill = result.country != null;
 						DebugLog ("Add data from google success");
 					} else {
 						DebugLog ("Get data from google failed");

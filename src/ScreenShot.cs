@@ -49,11 +49,11 @@ public class ScreenShot : MonoBehaviour {
 		switch (stepPopup) {
 		case 0:
 			if (boolPop == true) {
-				// Capture is read on the frame boolPop is seen, before the popup becomes visible
-				// in the render.
+				// Capture is read at the end of the frame boolPop is seen, while the popup is still
+				// at zero scale and so not in the render.
 				popup.transform.localScale = new Vector3 (0, 0, 0);
 				popup.SetActive (true);
-				PicturePopUp ();
+				StartCoroutine (PicturePopUp ());
 				stepPopup = 1;
 			}
 			break;
@@ -162,7 +162,15 @@ public class ScreenShot : MonoBehaviour {
 		print (strArr[0]+strArr[2]);
 	}
 
-	void PicturePopUp() {
+	IEnumerator PicturePopUp() {
+		// ReadPixels needs the frame fully rendered, hence the end-of-frame wait.
+		yield return new WaitForEndOfFrame ();
+
+		// The last capture's sprite and texture go before a new capture takes their place.
+		if (spriteX != null) {
+			Destroy (spriteX.texture);
+			Destroy (spriteX);
+		}
 		Texture2D texture = new Texture2D( Screen.width, Screen.height, TextureFormat.RGB24, false );
 		texture.ReadPixels( new Rect(0, 0, Screen.width, Screen.height), 0, 0);
 		texture.Apply();
@@ -209,6 +217,7 @@ public class ScreenShot : MonoBehaviour {
 		byte[] screenshot   = snap.EncodeToPNG();
 
 		byte[] dataToSave = snap.EncodeToPNG();
+		Destroy (snap);
 
 		// Written to app storage and passed to the share intent as a file URI.
 		string destination = System.IO.Path.Combine(Application.persistentDataPath, "KillerDashSS.png");
@@ -232,7 +241,7 @@ public class ScreenShot : MonoBehaviour {
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), subject);
 
 			//set the type
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+			intentObject.Call<AndroidJavaObject>("setType", "image/png");
 
 			//get current activity
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
@@ -246,7 +255,7 @@ public class ScreenShot : MonoBehaviour {
 		txtMark.gameObject.SetActive (false);
 		txtLink.gameObject.SetActive (false);
 
-		// Triggers the popup, which reads the screen again on the next Update.
+		// Triggers the popup, which reads the screen again at the end of the next frame.
 		boolPop = true;
 		isProcessing = false;
 	}

@@ -22,6 +22,8 @@ namespace UnityEngine
 		static GameObject mouseTarget;
 		public static bool quitRequested;
 		public static int loadedScene = -1;
+		/// <summary>True while the frame is drawn: the end-of-frame point, where WaitForEndOfFrame resumes.</summary>
+		internal static bool frameDrawn;
 
 		internal class Routine
 		{
@@ -112,7 +114,9 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in Live()) RunInvokes(mb);
 			foreach (MonoBehaviour mb in Live()) RunRoutines(mb, false);
 			foreach (MonoBehaviour mb in live) if (mb.started && Alive(mb)) Call(mb, "LateUpdate");
+			frameDrawn = true;
 			foreach (MonoBehaviour mb in Live()) RunRoutines(mb, true);
+			frameDrawn = false;
 			EndOfFrame();
 			Input.EndFrame();
 		}

@@ -20,8 +20,16 @@ namespace UnityEngine
 			this.height = height;
 			pixels = new byte[width * height * 3];
 		}
-		/// <summary>Reads the screen: with no renderer the frame is blank.</summary>
-		public void ReadPixels(Rect source, int destX, int destY) { Array.Clear(pixels, 0, pixels.Length); }
+		/// <summary>
+		/// Reads the screen: with no renderer the frame is blank. As in Unity, the screen can be read
+		/// only where the frame is drawn (after WaitForEndOfFrame); elsewhere Unity logs this error.
+		/// </summary>
+		public void ReadPixels(Rect source, int destX, int destY)
+		{
+			if (!Engine.frameDrawn)
+				Debug.Log("ReadPixels was called to read pixels from system frame buffer, while not inside drawing frame.");
+			Array.Clear(pixels, 0, pixels.Length);
+		}
 		public void Apply() { }
 
 		/// <summary>A valid RGB PNG of the texture's pixels.</summary>

@@ -98,6 +98,8 @@ public class GameOverTests
 	{
 		QuietRun();
 		Kill();
+		System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
+		Debug.output += log.Add;
 		int calls = AndroidJavaObject.calls.Count;
 		Play.Click("Btn_ScreenShot");
 		string file = Path.Combine(Play.Data, "KillerDashSS.png");
@@ -118,6 +120,14 @@ public class GameOverTests
 		Engine.Tap();
 		Assert.False(Play.Shown("PopUpScreenShot"));
 		Assert.False(Play.GM.pauseGame);
+
+		// A second picture lets the first one's sprite and texture go; the screen is read only where the frame is drawn.
+		Sprite first = shot.spriteX;
+		Play.Click("Btn_ScreenShot");
+		Play.Until(() => Play.Shown("PopUpScreenShot") && shot.spriteX != first, 2f, "the second popup");
+		Assert.True(first == null && first.texture == null);
+		Debug.output -= log.Add;
+		Assert.DoesNotContain(log, l => l.Contains("while not inside drawing frame"));
 	}
 
 	[Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -46,6 +48,26 @@ public class OnlineTests : IDisposable
 		Assert.Equal(online, Social.localUser.authenticated);
 		Assert.Equal(online, CloudSaver.singleton.userSignedIn);
 		Assert.Equal(online, File.Exists(Path.Combine(Play.Data, "savedgames", "KillerDashGame")));
+	}
+
+	[Fact]
+	public void ANetworkThatNeverAnswersStillLetsTheBootGoOfflineWithinSeconds()
+	{
+		Play.FirstStart();
+		TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+		silent.Start();
+		IWebProxy before = WebRequest.DefaultWebProxy;
+		WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port);
+		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+		try
+		{
+			Play.Restart();
+			Play.Until(() => Engine.loadedScene == 1, 30f, "tutorial");
+		}
+		finally { WebRequest.DefaultWebProxy = before; silent.Stop(); }
+		Assert.True(clock.Elapsed.TotalSeconds < 20, "the boot took " + clock.Elapsed);
+		Assert.Equal(DateTime.Now.ToString("dd/MM/yyyy"), Play.GM.strArr[0]);
+		Assert.False(CloudSaver.singleton.userSignedIn);
 	}
 
 	[Fact]
