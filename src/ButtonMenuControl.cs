@@ -34,9 +34,7 @@ public class ButtonMenuControl : MonoBehaviour {
 
         if (gameObject.name == "Btn_Setting")
         {
-            // This checks play, not setting, on the muted path. Setting itself never sets play, so
-            // with SFX muted this branch is driven only by the Play flag.
-            if (play && GM.muteSFX || setting && !GetComponent<AudioSource>().isPlaying)
+            if (setting && GM.muteSFX || setting && !GetComponent<AudioSource>().isPlaying)
             {
                 GameObject.Find("MainMenuController").GetComponent<MainMenuControl>().ShowSetting();
                 setting = false;

@@ -27,7 +27,7 @@ public class Clink : MonoBehaviour {
 		                                   transform.localScale.y + scaleSpeed * Time.deltaTime);
 		// The scale grows by 8 per second until X reaches 6, then shrinks for the rest of the
 		// rise.
-		if (transform.localScale.x>=6.0f)
+		if (transform.localScale.x>=6.0f && scaleSpeed > 0)
 		{
 			scaleSpeed*=-1;
 		}

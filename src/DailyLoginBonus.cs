@@ -162,6 +162,7 @@ public class DailyLoginBonus : MonoBehaviour {
 		{
 			qustionMark[i].GetComponent<Animator>().enabled = false; 
 			srQuestionMark[i].sprite = questionMarkFull;
+			srQuestionMark[i].enabled = true;
 			coin[i].GetComponent<Animator>().enabled = true; 
 			srTextDay[i].sprite = textDayOn[i];
 			x = 0;

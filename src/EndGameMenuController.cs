@@ -100,8 +100,9 @@ public class EndGameMenuController : MonoBehaviour {
 		// Digits are taken from lowest to highest; for 1234, d=4, c=3, b=2, e=1. Subtracting the
 		// lower digits before dividing does not change the integer quotient.
 		long d = scoreFix % 10;
-		// A leading 0 stays hidden unless the digit object is already active in the scene.
-		if(d > 0){
+		// A lone 0 stays hidden unless the digit object is already active in the scene; a 0
+		// below higher digits shows.
+		if(d > 0 || scoreFix > 9){
 			spriteRendererAllDigit[0].gameObject.SetActive(true);
 		}
 		spriteRendererAllDigit[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[d];

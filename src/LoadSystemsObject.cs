@@ -86,6 +86,7 @@ public class LoadSystemsObject : MonoBehaviour {
 							Destroy (victimList [i]);
 						}
 						victimList.Remove (victimList [i]);
+						i--;
 					}
 				}
 			}
@@ -137,6 +138,7 @@ public class LoadSystemsObject : MonoBehaviour {
 						// does any Sharpnel.
 						if (!OC.objectInCommand.Contains(obstacleList[i]) && obstacleList[i].name != "Sharpnel") {
 							obstacleList.Remove (obstacleList [i]);
+							i--;
 						}
 					}
 				}

@@ -162,17 +162,17 @@ public class MainMenuControl : MonoBehaviour {
 	
 	SystemLanguage GetApplicationSystemLanguage()
 	{
-		// This calls Android Java classes and so works only on Android. An unrecognised language
-		// name becomes Unknown instead of throwing.
-		AndroidJavaClass localeObj = new AndroidJavaClass("java/util/Locale");
-		AndroidJavaObject defaultLocal = localeObj.CallStatic<AndroidJavaObject>("getDefault");
-		AndroidJavaObject USLocal = localeObj.GetStatic<AndroidJavaObject>("US");
-		string languageDefStr = defaultLocal.Call<string>("getDisplayLanguage", USLocal);      
-
+		// This calls Android Java classes, which throw off Android. There, as for an unrecognised
+		// language name, the language becomes Unknown instead of throwing.
 		SystemLanguage lang;
 		
 		try
 		{
+			AndroidJavaClass localeObj = new AndroidJavaClass("java/util/Locale");
+			AndroidJavaObject defaultLocal = localeObj.CallStatic<AndroidJavaObject>("getDefault");
+			AndroidJavaObject USLocal = localeObj.GetStatic<AndroidJavaObject>("US");
+			string languageDefStr = defaultLocal.Call<string>("getDisplayLanguage", USLocal);      
+
 			lang = (SystemLanguage) System.Enum.Parse(typeof(SystemLanguage), languageDefStr);           
 		}
 		

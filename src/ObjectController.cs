@@ -826,8 +826,8 @@ public class ObjectController : MonoBehaviour {
                             if (i != linePlayer)
                             {
                                 ObjController.LoadVictim(i, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
+                                countVictim--;
                             }
-                            countVictim--;
                         }
 
                         // Kinds 4 and 5 only appear during transit; otherwise only kinds 2 and 3

@@ -104,7 +104,7 @@ public class ObjectScript : MonoBehaviour {
 					nc = 1;
 				}
 
-				if(OC.KADEK.GetComponent<KadekController>().comboCount >= OC.KADEK.GetComponent<KadekController>().countKillRage + nc){
+				if(OC.KADEK.GetComponent<KadekController>().comboCount > OC.KADEK.GetComponent<KadekController>().countKillRage + nc){
 					int id = Random.Range(0, idBlood.Count);
 					GameObject blood = Instantiate (GM.AM.bloodRage[idBlood[id]], new Vector3(0,0,0), Quaternion.identity) as GameObject;
 					// Parenting to the camera at local z 6 keeps the splash fixed on screen while

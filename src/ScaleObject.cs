@@ -13,9 +13,11 @@ public class ScaleObject : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Start overwrites the target to 5.5; if Init runs before Start, this can replace the
-		// value Init set.
-		scaleTarget = 5.5f;
+		// The target defaults to 5.5 only when Init has not run yet, so a target Init set before
+		// Start stays.
+		if (!inited) {
+			scaleTarget = 5.5f;
+		}
 	}
 
 	public void Init(float ScaleTarget = 6, float ScaleSpeed = 3) {

@@ -523,7 +523,7 @@ public class ScoringController : MonoBehaviour {
 			if (t < 1){
 				// scoreToUpdate is what PrintScore draws. currentScore holds only committed gains,
 				// so it lags behind newScoreGO while entries remain.
-				long tmp = (int) Mathf.Lerp(currentScore, stack[0] + currentScore, t);
+				long tmp = (long) Mathf.Lerp(currentScore, stack[0] + currentScore, t);
 				// The rate scales with the gain's size relative to scoreVictim, so bigger gains
 				// finish in about the same or less time instead of taking longer.
 				t += Time.deltaTime * (stack[0] / GM.DM.scoreVictim);
@@ -636,7 +636,8 @@ public class ScoringController : MonoBehaviour {
 	}
 	/// <summary>
 	/// Compares against the stored best, which updateFinalHiScore may already have replaced. After
-	/// a new record the two are equal, and the else branch then shows the same value.
+	/// a new record the two are equal, and the else branch then shows the same value. A running
+	/// best-score count-up ends here, and the value is drawn.
 	/// </summary>
 	public void skipScoringGOHI(){
 		if (newScoreGO > GameObject.Find("GameManager").GetComponent<GameManager>().DM.mapStat.score[idxMap]){
@@ -644,6 +645,10 @@ public class ScoringController : MonoBehaviour {
 		}else{
 			hiscoreGO = GameObject.Find("GameManager").GetComponent<GameManager>().DM.mapStat.score[idxMap];
 		}
+		if (scoringGOdone){
+			updateScGoHi = true;
+		}
+		PrintScoreGameOverHigh();
 	}
 	// update stuffs
 	void Update(){

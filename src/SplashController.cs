@@ -22,7 +22,7 @@ public class SplashController : MonoBehaviour {
         Init ();
     }
 
-    void FixedUpdate(){
+    void LateUpdate(){
         if(loadingScreen!=null && loadingScreen.activeSelf){
             if(Input.GetMouseButtonUp(0)){
                 loadingScreen.GetComponent<MainLoading>().KADEK.GetComponent<Animator>().Play("KadekRoll");

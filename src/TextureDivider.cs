@@ -48,6 +48,8 @@ public class TextureDivider : MonoBehaviour {
 
 		splitSpace = 0.1f;
 
+		timer = 0;
+
 		speedFade = SpeedFade;
 
 		int width, height;
@@ -66,9 +68,9 @@ public class TextureDivider : MonoBehaviour {
 		for (int i=0; i<2; i++) {
 			
 			if (splitH) {
-				// Pivot is in pixels, so width / 4 is a pixel offset from the left edge, not a
-				// fraction.
-				a = Sprite.Create (source, new Rect ((i * width), 0, width, height), new Vector2 (width / 4, 0));
+				// The pivot is a fraction of the half's size: a quarter of its width from the left
+				// edge.
+				a = Sprite.Create (source, new Rect ((i * width), 0, width, height), new Vector2 (0.25f, 0));
 			} else {
 				// Rect Y starts at height for i = 0, so the first half is the upper one when the
 				// texture is evenly split.
