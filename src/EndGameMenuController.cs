@@ -97,72 +97,73 @@ public class EndGameMenuController : MonoBehaviour {
 			break;
 		}
 		
-		// Digits are taken from lowest to highest; for 1234, d=4, c=3, b=2, e=1. Subtracting the
-		// lower digits before dividing does not change the integer quotient.
-		long d = scoreFix % 10;
+		// Digits are taken from lowest to highest; for 1234, numberDig1=4, numberDig2=3, numberDig3=2,
+		// numberDig4=1. Subtracting the lower digits before dividing does not change the integer
+		// quotient.
+		long numberDig1 = scoreFix % 10;
 		// A lone 0 stays hidden unless the digit object is already active in the scene; a 0
 		// below higher digits shows.
-		if(d > 0 || scoreFix > 9){
+		if(numberDig1 > 0 || scoreFix > 9){
 			spriteRendererAllDigit[0].gameObject.SetActive(true);
 		}
-		spriteRendererAllDigit[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[d];
+		spriteRendererAllDigit[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[numberDig1];
 		
-		long c = ((scoreFix%100)-d)/10;
+		long numberDig2 = ((scoreFix%100)-numberDig1)/10;
 		// Each extra digit that is shown shifts every lower digit right by one sprite width, so
 		// the number grows to the left from a fixed start.
-		if(c > 0 || scoreFix > 9){
+		if(numberDig2 > 0 || scoreFix > 9){
 			spriteRendererAllDigit[1].gameObject.SetActive(true);
 			for(int i = 1; i > 0; i--){
 				spriteRendererAllDigit[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigit[i].gameObject.transform.position.x+spriteRendererAllDigit[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x,spriteRendererAllDigit[i].gameObject.transform.position.y,spriteRendererAllDigit[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigit[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[c];
+		spriteRendererAllDigit[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[numberDig2];
 		
-		long b = ((scoreFix%1000)-c-d)/100;
-		if(b > 0 || scoreFix > 99){
+		long numberDig3 = ((scoreFix%1000)-numberDig2-numberDig1)/100;
+		if(numberDig3 > 0 || scoreFix > 99){
 			spriteRendererAllDigit[2].gameObject.SetActive(true);
 			for(int i = 2; i > 0; i--){
 				spriteRendererAllDigit[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigit[i].gameObject.transform.position.x+spriteRendererAllDigit[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x,spriteRendererAllDigit[i].gameObject.transform.position.y,spriteRendererAllDigit[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigit[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[b];
+		spriteRendererAllDigit[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[numberDig3];
 		
-		long e = ((scoreFix%10000)-b-c-d)/1000;
-		if(e > 0 || scoreFix > 999){
+		long numberDig4 = ((scoreFix%10000)-numberDig3-numberDig2-numberDig1)/1000;
+		if(numberDig4 > 0 || scoreFix > 999){
 			spriteRendererAllDigit[3].gameObject.SetActive(true);
 			for(int i = 3; i > 0; i--){
 				spriteRendererAllDigit[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigit[i].gameObject.transform.position.x+spriteRendererAllDigit[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x,spriteRendererAllDigit[i].gameObject.transform.position.y,spriteRendererAllDigit[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigit[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[e];
+		spriteRendererAllDigit[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[numberDig4];
 		
-		long f = ((scoreFix%100000)-e-b-c-d)/10000;
-		if(f > 0 || scoreFix > 9999){
+		long numberDig5 = ((scoreFix%100000)-numberDig4-numberDig3-numberDig2-numberDig1)/10000;
+		if(numberDig5 > 0 || scoreFix > 9999){
 			spriteRendererAllDigit[4].gameObject.SetActive(true);
 			for(int i = 4; i > 0; i--){
 				spriteRendererAllDigit[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigit[i].gameObject.transform.position.x+spriteRendererAllDigit[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x,spriteRendererAllDigit[i].gameObject.transform.position.y,spriteRendererAllDigit[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigit[4].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[f];
+		spriteRendererAllDigit[4].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[numberDig5];
 		
-		long g = ((scoreFix%1000000)-f-e-b-c-d)/100000;
-		if(g > 0 || scoreFix > 99999){
+		long numberDig6 = ((scoreFix%1000000)-numberDig5-numberDig4-numberDig3-numberDig2-numberDig1)/100000;
+		if(numberDig6 > 0 || scoreFix > 99999){
 			spriteRendererAllDigit[5].gameObject.SetActive(true);
 			for(int i = 5; i > 0; i--){
 				spriteRendererAllDigit[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigit[i].gameObject.transform.position.x+spriteRendererAllDigit[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x,spriteRendererAllDigit[i].gameObject.transform.position.y,spriteRendererAllDigit[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigit[5].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[g];
+		spriteRendererAllDigit[5].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[numberDig6];
 		
 		// Seven digit slots cap the display at 9999999. A larger value shows only its lowest seven
 		// digits.
-		long h = ((scoreFix%10000000)-g-f-e-b-c-d)/1000000;
-		if(h > 0 || scoreFix > 999999){
+		long numberDig7 = ((scoreFix%10000000)-numberDig6-numberDig5-numberDig4-numberDig3-numberDig2-numberDig1)/1000000;
+		if(numberDig7 > 0 || scoreFix > 999999){
 			spriteRendererAllDigit[6].gameObject.SetActive(true);
 			for(int i = 6; i > 0; i--){
 				spriteRendererAllDigit[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigit[i].gameObject.transform.position.x+spriteRendererAllDigit[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x,spriteRendererAllDigit[i].gameObject.transform.position.y,spriteRendererAllDigit[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigit[6].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[h];
+		spriteRendererAllDigit[6].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumber[numberDig7];
 	}
 }

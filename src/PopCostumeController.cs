@@ -134,18 +134,18 @@ public class PopCostumeController : MonoBehaviour {
 			spriteRendererAllDigitCoin[0].gameObject.SetActive(true);
 		}
 		
-		int tenCost = (int)((totalCoin % 100) - remCoin) / 10;
-		spriteRendererAllDigitCoin[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[tenCost];
+		int tenCoin = ((totalCoin % 100) - remCoin) / 10;
+		spriteRendererAllDigitCoin[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[tenCoin];
 		// A zero digit stays visible whenever a higher digit exists: for 305 the tens 0 shows
 		// because the total is above 9.
-		if (tenCost > 0 || totalCoin > 9){
+		if (tenCoin > 0 || totalCoin > 9){
 			spriteRendererAllDigitCoin[1].gameObject.SetActive(true);
 		}
 		else{
 			spriteRendererAllDigitCoin[1].gameObject.SetActive(false);
 		}
 		
-		int hunCoin = (int)((totalCoin % 1000) - (tenCost * 10) - remCoin) / 100;
+		int hunCoin = ((totalCoin % 1000) - (tenCoin * 10) - remCoin) / 100;
 		spriteRendererAllDigitCoin[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[hunCoin];
 		if (hunCoin > 0 || totalCoin > 99){
 			spriteRendererAllDigitCoin[2].gameObject.SetActive(true);
@@ -154,7 +154,7 @@ public class PopCostumeController : MonoBehaviour {
 			spriteRendererAllDigitCoin[2].gameObject.SetActive(false);
 		}
 		
-		int thoCoin = (int)((totalCoin % 10000) - (hunCoin * 100) - (tenCost * 10) - remCoin) / 1000;
+		int thoCoin = ((totalCoin % 10000) - (hunCoin * 100) - (tenCoin * 10) - remCoin) / 1000;
 		spriteRendererAllDigitCoin[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[thoCoin];
 		if (thoCoin > 0 || totalCoin > 999){
 			spriteRendererAllDigitCoin[3].gameObject.SetActive(true);

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class ScoringController : MonoBehaviour {
 	public GameObject hiScoreObj, newHiScoreObj;
-	private List<long> stack;
+	private List<long> pendingGains;
 	private float t = 0;
 	private float time2;
 	private float time3;
@@ -41,8 +41,8 @@ public class ScoringController : MonoBehaviour {
 	private int idxMap;
 	private string mdPmbg;
 	private GameManager GM;
-	private float tmpScore;
-	private float tmpScore2;
+	private float smoothScore;
+	private float smoothHiScore;
 	private bool updateScGoHi;
 	public bool updateScGo;
 	public long pmbanding;
@@ -211,7 +211,7 @@ public class ScoringController : MonoBehaviour {
 	}
 	// initial stuffs
     void Start(){
-		stack = new List<long>();
+		pendingGains = new List<long>();
 		// This stops at i > 0, so digit 0 of the running score stays active and the HUD shows "0"
 		// before any points arrive.
 		for(int i = spriteRendererAllDigit.Length-1; i > 0; i-- ){
@@ -294,11 +294,11 @@ public class ScoringController : MonoBehaviour {
 		// All combo sprites start fully transparent and only appear when ShowComboCount sets their
 		// alpha.
 		for (int i = 0; i < ComboObj.Length; i++){
-			ComboObj[i].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);;
+			ComboObj[i].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 		}
 
-		tmpScore = 0;
-		tmpScore2 = 0;
+		smoothScore = 0;
+		smoothHiScore = 0;
 
 		// PrintDistance also increments count_running, so each Start of this component counts as
 		// one more run.
@@ -325,55 +325,55 @@ public class ScoringController : MonoBehaviour {
 			else
 				ComboObj[i].transform.localScale = new Vector3(1, 1, 1);
 		}
-		// Digits are peeled off one place at a time. Example with 347: tmp1 = 7, tmp2 = (47 - 7) /
-		// 10 = 4, and tmp3 = (347 - 4 - 7) / 100 = 3. Integer division truncates the leftover
-		// lower-place amount, so each result is a single digit.
-		long tmp1 = amount % 10;
+		// Digits are peeled off one place at a time. Example with 347: numberDig1 = 7,
+		// numberDig2 = (47 - 7) / 10 = 4, and numberDig3 = (347 - 4 - 7) / 100 = 3. Integer division
+		// truncates the leftover lower-place amount, so each result is a single digit.
+		long numberDig1 = amount % 10;
 		// The units digit is shown when it is nonzero or the amount has two or more digits. For an
 		// amount of exactly 0, the units digit keeps whatever alpha it already had.
-		if (tmp1 > 0 || amount > 9){
+		if (numberDig1 > 0 || amount > 9){
 			spriteRenderCombo[0].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 			ComboObj[0].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 		}
-		spriteRenderCombo[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[tmp1];
-		long tmp2 = (amount % 100 - tmp1) / 10;
+		spriteRenderCombo[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[numberDig1];
+		long numberDig2 = (amount % 100 - numberDig1) / 10;
 		// A higher digit shows only when it is nonzero or the amount reaches that place. A zero in
 		// the middle, like the 0 in 305, therefore still shows, while leading zeros stay
 		// transparent.
-		if (tmp2 > 0 || amount > 9){
+		if (numberDig2 > 0 || amount > 9){
 			spriteRenderCombo[1].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 		}else{
 			spriteRenderCombo[1].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 		}
-		spriteRenderCombo[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[tmp2];
-		long tmp3 = (amount % 1000 - tmp2 - tmp1) / 100;
-		if (tmp3 > 0 || amount > 99){
+		spriteRenderCombo[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[numberDig2];
+		long numberDig3 = (amount % 1000 - numberDig2 - numberDig1) / 100;
+		if (numberDig3 > 0 || amount > 99){
 			spriteRenderCombo[2].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 		}else{
 			spriteRenderCombo[2].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 		}
-		spriteRenderCombo[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[tmp3];
-		long tmp4 = (amount % 10000 - tmp3 - tmp2 - tmp1) / 1000;
-		if (tmp4 > 0 || amount > 999){
+		spriteRenderCombo[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[numberDig3];
+		long numberDig4 = (amount % 10000 - numberDig3 - numberDig2 - numberDig1) / 1000;
+		if (numberDig4 > 0 || amount > 999){
 			spriteRenderCombo[3].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 		}else{
 			spriteRenderCombo[3].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 		}
-		spriteRenderCombo[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[tmp4];
-		long tmp5 = (amount % 100000 - tmp4 - tmp3 - tmp2 - tmp1) / 10000;
-		if (tmp5 > 0 || amount > 9999){
+		spriteRenderCombo[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[numberDig4];
+		long numberDig5 = (amount % 100000 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 10000;
+		if (numberDig5 > 0 || amount > 9999){
 			spriteRenderCombo[4].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 		}else{
 			spriteRenderCombo[4].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 		}
-		spriteRenderCombo[4].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[tmp5];
-		long tmp6 = (amount % 1000000 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 100000;
-		if (tmp6 > 0 || amount > 99999){
+		spriteRenderCombo[4].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[numberDig5];
+		long numberDig6 = (amount % 1000000 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 100000;
+		if (numberDig6 > 0 || amount > 99999){
 			spriteRenderCombo[5].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 		}else{
 			spriteRenderCombo[5].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 		}
-		spriteRenderCombo[5].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[tmp6];
+		spriteRenderCombo[5].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllCombo[numberDig6];
 
 
 		// Each higher digit is placed left of the one before it, half of each width apart, pulled
@@ -384,15 +384,15 @@ public class ScoringController : MonoBehaviour {
 		}
 		// Pop strength grows with the combo size: below 9 it is 0.2, below 50 it is 0.5, below 100
 		// it is 1, and from 100 up it is 2.
-		float tmpint = 1;
+		float difScale = 1;
 		if (amount < 9){
-			tmpint = 0.2f;
+			difScale = 0.2f;
 		}else if (amount < 50){
-			tmpint = 0.5f;
+			difScale = 0.5f;
 		}else if (amount < 100){
-			tmpint = 1;
+			difScale = 1;
 		}else { 
-			tmpint = 2;
+			difScale = 2;
 		}
 		ComboObj[0].GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 		ComboObj[0].GetComponent<FadeSprite>().Init(0.5f, false, false);
@@ -400,7 +400,7 @@ public class ScoringController : MonoBehaviour {
 			// Only digits made fully opaque above get the pop and fade, so hidden leading zeros
 			// stay invisible.
 			if (spriteRenderCombo[i].gameObject.GetComponent<SpriteRenderer>().color.a == 1){
-				spriteRenderCombo[i].gameObject.GetComponent<PopObject>().Init(true, 1, 20, tmpint);
+				spriteRenderCombo[i].gameObject.GetComponent<PopObject>().Init(true, 1, 20, difScale);
 				spriteRenderCombo[i].gameObject.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 				spriteRenderCombo[i].gameObject.GetComponent<FadeSprite>().Init(0.5f, false, false);
 			}
@@ -413,9 +413,9 @@ public class ScoringController : MonoBehaviour {
 	/// is not capped.
 	/// </summary>
 	public void updateCoin(int amount = 0){
-        GameManager gm6 = GameObject.Find("GameManager").GetComponent<GameManager>();
-        gm6.DM.totalCoin = gm6.DM.totalCoin - amount;
-        gm6.SaveCoin();
+        GameManager gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();
+        gameManager.DM.totalCoin = gameManager.DM.totalCoin - amount;
+        gameManager.SaveCoin();
 
         // The costume popup may not exist. It is refreshed only when it is found, so its coin text
         // matches the new balance.
@@ -423,34 +423,34 @@ public class ScoringController : MonoBehaviour {
 		{
 			GameObject.Find ("PopUpCostume").GetComponent<PopCostumeController>().updateCoin();
 		}
-		int tmp = gm6.DM.totalCoin;
-		if (tmp > 9999){
-			tmp = 9999;
+		int shownCoin = gameManager.DM.totalCoin;
+		if (shownCoin > 9999){
+			shownCoin = 9999;
 		}
-		long tmp1 = tmp % 10;
-		spriteRendererAllDigitCoin[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[tmp1];
+		long numberDig1 = shownCoin % 10;
+		spriteRendererAllDigitCoin[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[numberDig1];
 		// Digit 0 is switched on only when it is nonzero here. An earlier call or the scene setup
 		// decides whether a units "0" is visible.
-		if (tmp1 > 0){
+		if (numberDig1 > 0){
 			spriteRendererAllDigitCoin[0].gameObject.SetActive(true);
 		}
-		long tmp2 = (tmp % 100 - tmp1) / 10;
-		spriteRendererAllDigitCoin[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[tmp2];
-		if (tmp2 > 0 || tmp > 9){
+		long numberDig2 = (shownCoin % 100 - numberDig1) / 10;
+		spriteRendererAllDigitCoin[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[numberDig2];
+		if (numberDig2 > 0 || shownCoin > 9){
 			spriteRendererAllDigitCoin[1].gameObject.SetActive(true);
 		}else{
 			spriteRendererAllDigitCoin[1].gameObject.SetActive(false);
 		}
-		long tmp3 = (tmp % 1000 - tmp2 - tmp1) / 100;
-		spriteRendererAllDigitCoin[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[tmp3];
-		if (tmp3 > 0 || tmp > 99){
+		long numberDig3 = (shownCoin % 1000 - numberDig2 - numberDig1) / 100;
+		spriteRendererAllDigitCoin[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[numberDig3];
+		if (numberDig3 > 0 || shownCoin > 99){
 			spriteRendererAllDigitCoin[2].gameObject.SetActive(true);
 		}else{
 			spriteRendererAllDigitCoin[2].gameObject.SetActive(false);
 		}
-		long tmp4 = (tmp % 10000 - tmp3 - tmp2 - tmp1) / 1000;
-		spriteRendererAllDigitCoin[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[tmp4];
-		if (tmp4 > 0 || tmp > 999){
+		long numberDig4 = (shownCoin % 10000 - numberDig3 - numberDig2 - numberDig1) / 1000;
+		spriteRendererAllDigitCoin[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberCoin[numberDig4];
+		if (numberDig4 > 0 || shownCoin > 999){
 			spriteRendererAllDigitCoin[3].gameObject.SetActive(true);
 		}else{
 			spriteRendererAllDigitCoin[3].gameObject.SetActive(false);
@@ -472,68 +472,68 @@ public class ScoringController : MonoBehaviour {
     /// ever switched on here, never off.
     /// </summary>
     public void updatePriceRage1(int amount = 0){
-        GameManager gm6 = GameObject.Find("GameManager").GetComponent<GameManager>();
-        gm6.DM.priceRage1 = gm6.DM.priceRage1 - amount;
-        long tmp1 = gm6.DM.priceRage1 % 10;
-        if (tmp1 > 0){
+        GameManager gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();
+        gameManager.DM.priceRage1 = gameManager.DM.priceRage1 - amount;
+        long numberDig1 = gameManager.DM.priceRage1 % 10;
+        if (numberDig1 > 0){
             spriteRendererAllDigitRage1[0].gameObject.SetActive(true);
         }
-        spriteRendererAllDigitRage1[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[tmp1];
-        long tmp2 = (gm6.DM.priceRage1 % 100 - tmp1) / 10;
-        if (tmp2 > 0){
+        spriteRendererAllDigitRage1[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[numberDig1];
+        long numberDig2 = (gameManager.DM.priceRage1 % 100 - numberDig1) / 10;
+        if (numberDig2 > 0){
             spriteRendererAllDigitRage1[1].gameObject.SetActive(true);
         }
-        spriteRendererAllDigitRage1[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[tmp2];
-        long tmp3 = (gm6.DM.priceRage1 % 1000 - tmp2 - tmp1) / 100;
-        if (tmp3 > 0){
+        spriteRendererAllDigitRage1[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[numberDig2];
+        long numberDig3 = (gameManager.DM.priceRage1 % 1000 - numberDig2 - numberDig1) / 100;
+        if (numberDig3 > 0){
             spriteRendererAllDigitRage1[2].gameObject.SetActive(true);
         }
-        spriteRendererAllDigitRage1[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[tmp3];
+        spriteRendererAllDigitRage1[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[numberDig3];
     }
     /// <summary>
     /// This mirrors updatePriceRage1 for priceRage2, drawing to its own digit row.
     /// </summary>
     public void updatePriceRage2(int amount = 0){
-        GameManager gm6 = GameObject.Find("GameManager").GetComponent<GameManager>();
-        gm6.DM.priceRage2 = gm6.DM.priceRage2 - amount;
-        long tmp1 = gm6.DM.priceRage2 % 10;
-        if (tmp1 > 0){
+        GameManager gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();
+        gameManager.DM.priceRage2 = gameManager.DM.priceRage2 - amount;
+        long numberDig1 = gameManager.DM.priceRage2 % 10;
+        if (numberDig1 > 0){
             spriteRendererAllDigitRage2[0].gameObject.SetActive(true);
         }
-        spriteRendererAllDigitRage2[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[tmp1];
-        long tmp2 = (gm6.DM.priceRage2 % 100 - tmp1) / 10;
-        if (tmp2 > 0){
+        spriteRendererAllDigitRage2[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[numberDig1];
+        long numberDig2 = (gameManager.DM.priceRage2 % 100 - numberDig1) / 10;
+        if (numberDig2 > 0){
             spriteRendererAllDigitRage2[1].gameObject.SetActive(true);
         }
-        spriteRendererAllDigitRage2[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[tmp2];
-        long tmp3 = (gm6.DM.priceRage2 % 1000 - tmp2 - tmp1) / 100;
-        if (tmp3 > 0){
+        spriteRendererAllDigitRage2[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[numberDig2];
+        long numberDig3 = (gameManager.DM.priceRage2 % 1000 - numberDig2 - numberDig1) / 100;
+        if (numberDig3 > 0){
             spriteRendererAllDigitRage2[2].gameObject.SetActive(true);
         }
-        spriteRendererAllDigitRage2[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[tmp3];
+        spriteRendererAllDigitRage2[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberPrice[numberDig3];
     }
 
 	/// <summary>
-	/// Animates the running score. stack is a FIFO of pending point gains, and the head entry is
+	/// Animates the running score. pendingGains is a FIFO of pending point gains, and the head entry is
 	/// counted up from currentScore to currentScore + entry as t goes from 0 to 1. After that the
 	/// entry is committed to currentScore and removed, so several gains play out one after another.
 	/// </summary>
 	void updateScore(){
-		if (stack.Count > 0){
+		if (pendingGains.Count > 0){
 			if (t < 1){
 				// scoreToUpdate is what PrintScore draws. currentScore holds only committed gains,
 				// so it lags behind newScoreGO while entries remain.
-				long tmp = (long) Mathf.Lerp(currentScore, stack[0] + currentScore, t);
+				long animatedScore = (long) Mathf.Lerp(currentScore, pendingGains[0] + currentScore, t);
 				// The rate scales with the gain's size relative to scoreVictim, so bigger gains
 				// finish in about the same or less time instead of taking longer.
-				t += Time.deltaTime * (stack[0] / GM.DM.scoreVictim);
-				scoreToUpdate = tmp;
+				t += Time.deltaTime * (pendingGains[0] / GM.DM.scoreVictim);
+				scoreToUpdate = animatedScore;
 			}else{
 				// The exact sum is assigned on completion so that Lerp rounding never leaves the
 				// display short.
-				currentScore = stack[0] + currentScore;
+				currentScore = pendingGains[0] + currentScore;
 				scoreToUpdate = currentScore;
-				stack.RemoveAt(0);
+				pendingGains.RemoveAt(0);
 				t = 0;
 			}
 		}else{
@@ -568,7 +568,7 @@ public class ScoringController : MonoBehaviour {
             scoringGOdone = true;
 			// speedCount is reused as the SmoothDamp velocity for the best-score count-up, seeded
 			// in units of scoreVictim.
-			speedCount = (long)(newScoreGO / GM.DM.scoreVictim);
+			speedCount = newScoreGO / GM.DM.scoreVictim;
 			// update hi score on scoreboard
 			GameObject.Find("GameManager").GetComponent<GameManager>().PostToLeaderBoard(total_score);
 		}else{
@@ -590,10 +590,10 @@ public class ScoringController : MonoBehaviour {
 		string finalScore = GameManager.NumberToWords(newScoreGO);
 		scoreGO = 0;
 		currentScore = newScoreGO ;
-		stack.Clear();
+		pendingGains.Clear();
 		// This seeds the SmoothDamp velocity. For example, a final score of 5000 with a
 		// scoreVictim of 10 starts at 500.
-		speedCount = (long) ( newScoreGO / GM.DM.scoreVictim );
+		speedCount = newScoreGO / GM.DM.scoreVictim;
 	}
 
 	/// <summary>
@@ -601,12 +601,12 @@ public class ScoringController : MonoBehaviour {
 	/// toward the target over about 0.2 s.
 	/// </summary>
 	public void updateScoreGO(){
-		tmpScore = Mathf.SmoothDamp (tmpScore, newScoreGO, ref speedCount, 0.2f);
+		smoothScore = Mathf.SmoothDamp (smoothScore, newScoreGO, ref speedCount, 0.2f);
 		
 
 		// Ceil makes the displayed value reach the target. SmoothDamp only approaches it, so
 		// truncation could stop one short and never set updateScGo.
-		scoreGO = (long) Mathf.Ceil(tmpScore);		
+		scoreGO = (long) Mathf.Ceil(smoothScore);		
 
 		if (scoreGO >= newScoreGO){
 			updateScGo = true;
@@ -628,8 +628,8 @@ public class ScoringController : MonoBehaviour {
 	/// and sets updateScGoHi when the value is reached, so Update stops calling it.
 	/// </summary>
 	public void updateScoreGOHI(){
-		tmpScore2 = Mathf.SmoothDamp(tmpScore2, newHiScoreGO, ref speedCount, 0.2f);
-		hiscoreGO = (long) Mathf.Ceil(tmpScore2);
+		smoothHiScore = Mathf.SmoothDamp(smoothHiScore, newHiScoreGO, ref speedCount, 0.2f);
+		hiscoreGO = (long) Mathf.Ceil(smoothHiScore);
 		if (hiscoreGO >= newHiScoreGO){
 			updateScGoHi = true;
 		}
@@ -700,7 +700,7 @@ public class ScoringController : MonoBehaviour {
                 spriteRendererAllDigitHiGame[i].gameObject.SetActive(false);
             }
 		}
-		stack.Add(scoreMulti);
+		pendingGains.Add(scoreMulti);
 	}
 
 	/// <summary>
@@ -724,21 +724,21 @@ public class ScoringController : MonoBehaviour {
             spriteRendererAllDigitGameOver[i].gameObject.transform.localPosition = new Vector3(-1.80f,0,0.3f);
             spriteRendererAllDigitGameOver[i].gameObject.SetActive(false);
         }
-		long tmp1 = scoreGO % 10;
+		long numberDig1 = scoreGO % 10;
 		// The units digit is always shown, so a score of 0 still renders "0".
 		spriteRendererAllDigitGameOver[0].gameObject.SetActive(true);
-		spriteRendererAllDigitGameOver[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[tmp1];
-		long tmp2 = (scoreGO % 100 - tmp1) / 10;
-		if (tmp2 > 0 || scoreGO > 9){
+		spriteRendererAllDigitGameOver[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[numberDig1];
+		long numberDig2 = (scoreGO % 100 - numberDig1) / 10;
+		if (numberDig2 > 0 || scoreGO > 9){
 			spriteRendererAllDigitGameOver[1].gameObject.SetActive(true);
 			// With two digits, the tens digit moves left by half its width and the units digit
 			// sits just right of it, centering the pair on the start point.
 			spriteRendererAllDigitGameOver[1].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[1].gameObject.transform.position.x - spriteRendererAllDigitGameOver[1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[1].gameObject.transform.position.y, spriteRendererAllDigitGameOver[1].gameObject.transform.position.z);
 			spriteRendererAllDigitGameOver[0].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[1].gameObject.transform.position.x + spriteRendererAllDigitGameOver[1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOver[0].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[0].gameObject.transform.position.y, spriteRendererAllDigitGameOver[0].gameObject.transform.position.z);
 		}
-		spriteRendererAllDigitGameOver[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[tmp2];
-		long tmp3 = (scoreGO % 1000 - tmp2 - tmp1) / 100;
-		if (tmp3 > 0 || scoreGO > 99){
+		spriteRendererAllDigitGameOver[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[numberDig2];
+		long numberDig3 = (scoreGO % 1000 - numberDig2 - numberDig1) / 100;
+		if (numberDig3 > 0 || scoreGO > 99){
 			spriteRendererAllDigitGameOver[2].gameObject.SetActive(true);
 			// For three or more digits the pair is rebuilt around the middle digit: the tens digit
 			// takes the middle slot, the hundreds digit goes left of it, and the units digit goes
@@ -747,9 +747,9 @@ public class ScoringController : MonoBehaviour {
 			spriteRendererAllDigitGameOver[2].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[1].gameObject.transform.position.x - spriteRendererAllDigitGameOver[1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 - spriteRendererAllDigitGameOver[2].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[2].gameObject.transform.position.y, spriteRendererAllDigitGameOver[2].gameObject.transform.position.z);
 			spriteRendererAllDigitGameOver[0].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[1].gameObject.transform.position.x + spriteRendererAllDigitGameOver[1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOver[0].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[0].gameObject.transform.position.y, spriteRendererAllDigitGameOver[0].gameObject.transform.position.z);
 		}
-		spriteRendererAllDigitGameOver[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[tmp3];
-		long tmp4 = (scoreGO % 10000 - tmp3 - tmp2 - tmp1) / 1000;
-		if (tmp4 > 0 || scoreGO > 999){
+		spriteRendererAllDigitGameOver[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[numberDig3];
+		long numberDig4 = (scoreGO % 10000 - numberDig3 - numberDig2 - numberDig1) / 1000;
+		if (numberDig4 > 0 || scoreGO > 999){
 			spriteRendererAllDigitGameOver[3].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOver[2].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[3].gameObject.transform.position.x - spriteRendererAllDigitGameOver[3].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[2].gameObject.transform.position.y, spriteRendererAllDigitGameOver[2].gameObject.transform.position.z);
 			spriteRendererAllDigitGameOver[3].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[2].gameObject.transform.position.x - spriteRendererAllDigitGameOver[2].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 - spriteRendererAllDigitGameOver[3].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[3].gameObject.transform.position.y, spriteRendererAllDigitGameOver[3].gameObject.transform.position.z);
@@ -759,9 +759,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOver[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOver[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOver[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[i].gameObject.transform.position.y, spriteRendererAllDigitGameOver[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOver[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[tmp4];
-		long tmp5 = (scoreGO % 100000 - tmp4 - tmp3 - tmp2 - tmp1) / 10000;
-		if (tmp5 > 0 || scoreGO > 9999){
+		spriteRendererAllDigitGameOver[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[numberDig4];
+		long numberDig5 = (scoreGO % 100000 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 10000;
+		if (numberDig5 > 0 || scoreGO > 9999){
 			spriteRendererAllDigitGameOver[4].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOver[2].gameObject.transform.position = spriteRendererAllDigitGameOver[4].gameObject.transform.position;
 			// Higher digits are chained leftwards, each from the one just placed, so the order
@@ -773,9 +773,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOver[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOver[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOver[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[i].gameObject.transform.position.y, spriteRendererAllDigitGameOver[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOver[4].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[tmp5];
-		long tmp6 = (scoreGO % 1000000 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 100000;
-		if (tmp6 > 0 || scoreGO > 99999){
+		spriteRendererAllDigitGameOver[4].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[numberDig5];
+		long numberDig6 = (scoreGO % 1000000 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 100000;
+		if (numberDig6 > 0 || scoreGO > 99999){
 			spriteRendererAllDigitGameOver[5].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOver[3].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[5].gameObject.transform.position.x - spriteRendererAllDigitGameOver[5].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[3].gameObject.transform.position.y, spriteRendererAllDigitGameOver[3].gameObject.transform.position.z);
 			for (int i = 4; i <= 5; i++){
@@ -785,9 +785,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOver[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOver[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOver[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[i].gameObject.transform.position.y, spriteRendererAllDigitGameOver[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOver[5].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[tmp6];
-		long tmp7 = (scoreGO % 10000000 - tmp6 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 1000000;
-		if (tmp7 > 0 || scoreGO > 999999){
+		spriteRendererAllDigitGameOver[5].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[numberDig6];
+		long numberDig7 = (scoreGO % 10000000 - numberDig6 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 1000000;
+		if (numberDig7 > 0 || scoreGO > 999999){
 			spriteRendererAllDigitGameOver[6].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOver[3].gameObject.transform.position = spriteRendererAllDigitGameOver[6].gameObject.transform.position;
 			for (int i = 4; i <= 6; i++){
@@ -797,9 +797,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOver[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOver[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOver[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[i].gameObject.transform.position.y, spriteRendererAllDigitGameOver[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOver[6].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[tmp7];
-		long tmp8 = (scoreGO % 100000000 - tmp7 - tmp6 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 10000000;
-		if (tmp8 > 0 || scoreGO > 9999999){
+		spriteRendererAllDigitGameOver[6].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[numberDig7];
+		long numberDig8 = (scoreGO % 100000000 - numberDig7 - numberDig6 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 10000000;
+		if (numberDig8 > 0 || scoreGO > 9999999){
 			spriteRendererAllDigitGameOver[7].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOver[4].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[7].gameObject.transform.position.x - spriteRendererAllDigitGameOver[7].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[4].gameObject.transform.position.y, spriteRendererAllDigitGameOver[4].gameObject.transform.position.z);
 			for (int i = 5; i <= 7; i++){
@@ -809,9 +809,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOver[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOver[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOver[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[i].gameObject.transform.position.y, spriteRendererAllDigitGameOver[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOver[7].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[tmp8];
-		long tmp9 = (scoreGO % 1000000000 - tmp8 - tmp7 - tmp6 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 100000000;
-		if (tmp9 > 0 || scoreGO > 99999999){
+		spriteRendererAllDigitGameOver[7].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[numberDig8];
+		long numberDig9 = (scoreGO % 1000000000 - numberDig8 - numberDig7 - numberDig6 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 100000000;
+		if (numberDig9 > 0 || scoreGO > 99999999){
 			spriteRendererAllDigitGameOver[8].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOver[4].gameObject.transform.position = spriteRendererAllDigitGameOver[8].gameObject.transform.position;
 			for (int i = 5; i <= 8; i++){
@@ -821,9 +821,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOver[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOver[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOver[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[i].gameObject.transform.position.y, spriteRendererAllDigitGameOver[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOver[8].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[tmp9];
-		long tmp10 = (scoreGO % 10000000000 - tmp9 - tmp8 - tmp7 - tmp6 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 1000000000;
-		if (tmp10 > 0 || scoreGO > 999999999){
+		spriteRendererAllDigitGameOver[8].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[numberDig9];
+		long numberDig10 = (scoreGO % 10000000000 - numberDig9 - numberDig8 - numberDig7 - numberDig6 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 1000000000;
+		if (numberDig10 > 0 || scoreGO > 999999999){
 			spriteRendererAllDigitGameOver[9].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOver[5].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[9].gameObject.transform.position.x - spriteRendererAllDigitGameOver[9].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[5].gameObject.transform.position.y, spriteRendererAllDigitGameOver[5].gameObject.transform.position.z);
 			for (int i = 6; i <= 9; i++){
@@ -833,7 +833,7 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOver[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOver[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOver[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOver[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOver[i].gameObject.transform.position.y, spriteRendererAllDigitGameOver[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOver[9].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[tmp10];
+		spriteRendererAllDigitGameOver[9].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOver[numberDig10];
 	}
 
 	/// <summary>
@@ -943,26 +943,26 @@ public class ScoringController : MonoBehaviour {
             spriteRendererAllDigitGameOverHi[i].gameObject.transform.localPosition = new Vector3(-0.74f, 2.82f,0.3f);
             spriteRendererAllDigitGameOverHi[i].gameObject.SetActive(false);
         }
-		long tmp1 = hiscoreGO % 10;
+		long numberDig1 = hiscoreGO % 10;
 		spriteRendererAllDigitGameOverHi[0].gameObject.SetActive(true);
-		spriteRendererAllDigitGameOverHi[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[tmp1];
-		long tmp2 = (hiscoreGO % 100 - tmp1) / 10;
-		if (tmp2 > 0 || hiscoreGO > 9){
+		spriteRendererAllDigitGameOverHi[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[numberDig1];
+		long numberDig2 = (hiscoreGO % 100 - numberDig1) / 10;
+		if (numberDig2 > 0 || hiscoreGO > 9){
 			spriteRendererAllDigitGameOverHi[1].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOverHi[1].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[1].gameObject.transform.position.x - spriteRendererAllDigitGameOverHi[1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[1].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[1].gameObject.transform.position.z);
 			spriteRendererAllDigitGameOverHi[0].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[1].gameObject.transform.position.x + spriteRendererAllDigitGameOverHi[1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOverHi[0].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[0].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[0].gameObject.transform.position.z);
 		}
-		spriteRendererAllDigitGameOverHi[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[tmp2];
-		long tmp3 = (hiscoreGO % 1000 - tmp2 - tmp1) / 100;
-		if (tmp3 > 0 || hiscoreGO > 99){
+		spriteRendererAllDigitGameOverHi[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[numberDig2];
+		long numberDig3 = (hiscoreGO % 1000 - numberDig2 - numberDig1) / 100;
+		if (numberDig3 > 0 || hiscoreGO > 99){
 			spriteRendererAllDigitGameOverHi[2].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOverHi[1].gameObject.transform.position = spriteRendererAllDigitGameOverHi[2].gameObject.transform.position;
 			spriteRendererAllDigitGameOverHi[2].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[1].gameObject.transform.position.x - spriteRendererAllDigitGameOverHi[1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 - spriteRendererAllDigitGameOverHi[2].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[2].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[2].gameObject.transform.position.z);
 			spriteRendererAllDigitGameOverHi[0].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[1].gameObject.transform.position.x + spriteRendererAllDigitGameOverHi[1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOverHi[0].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[0].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[0].gameObject.transform.position.z);
 		}
-		spriteRendererAllDigitGameOverHi[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[tmp3];
-		long tmp4 = (hiscoreGO % 10000 - tmp3 - tmp2 - tmp1) / 1000;
-		if (tmp4 > 0 || hiscoreGO > 999){
+		spriteRendererAllDigitGameOverHi[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[numberDig3];
+		long numberDig4 = (hiscoreGO % 10000 - numberDig3 - numberDig2 - numberDig1) / 1000;
+		if (numberDig4 > 0 || hiscoreGO > 999){
 			spriteRendererAllDigitGameOverHi[3].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOverHi[2].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[3].gameObject.transform.position.x - spriteRendererAllDigitGameOverHi[3].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[2].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[2].gameObject.transform.position.z);
 			spriteRendererAllDigitGameOverHi[3].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[2].gameObject.transform.position.x - spriteRendererAllDigitGameOverHi[2].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 - spriteRendererAllDigitGameOverHi[3].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[3].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[3].gameObject.transform.position.z);
@@ -970,9 +970,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOverHi[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOverHi[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOverHi[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOverHi[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[tmp4];
-		long tmp5 = (hiscoreGO % 100000 - tmp4 - tmp3 - tmp2 - tmp1) / 10000;
-		if (tmp5 > 0 || hiscoreGO > 9999){
+		spriteRendererAllDigitGameOverHi[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[numberDig4];
+		long numberDig5 = (hiscoreGO % 100000 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 10000;
+		if (numberDig5 > 0 || hiscoreGO > 9999){
 			spriteRendererAllDigitGameOverHi[4].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOverHi[2].gameObject.transform.position = spriteRendererAllDigitGameOverHi[4].gameObject.transform.position;
 			for (int i = 3; i <= 4; i++){
@@ -982,9 +982,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOverHi[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOverHi[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOverHi[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOverHi[4].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[tmp5];
-		long tmp6 = (hiscoreGO % 1000000 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 100000;
-		if (tmp6 > 0 || hiscoreGO > 99999){
+		spriteRendererAllDigitGameOverHi[4].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[numberDig5];
+		long numberDig6 = (hiscoreGO % 1000000 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 100000;
+		if (numberDig6 > 0 || hiscoreGO > 99999){
 			spriteRendererAllDigitGameOverHi[5].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOverHi[3].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[5].gameObject.transform.position.x - spriteRendererAllDigitGameOverHi[5].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[3].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[3].gameObject.transform.position.z);
 			for (int i = 4; i <= 5; i++){
@@ -994,9 +994,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOverHi[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOverHi[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOverHi[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOverHi[5].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[tmp6];
-		long tmp7 = (hiscoreGO % 10000000 - tmp6 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 1000000;
-		if (tmp7 > 0 || hiscoreGO > 999999){
+		spriteRendererAllDigitGameOverHi[5].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[numberDig6];
+		long numberDig7 = (hiscoreGO % 10000000 - numberDig6 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 1000000;
+		if (numberDig7 > 0 || hiscoreGO > 999999){
 			spriteRendererAllDigitGameOverHi[6].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOverHi[3].gameObject.transform.position = spriteRendererAllDigitGameOverHi[6].gameObject.transform.position;
 			for (int i = 4; i <= 6; i++){
@@ -1006,9 +1006,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOverHi[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOverHi[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOverHi[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOverHi[6].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[tmp7];
-		long tmp8 = (hiscoreGO % 100000000 - tmp7 - tmp6 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 10000000;
-		if (tmp8 > 0 || hiscoreGO > 9999999){
+		spriteRendererAllDigitGameOverHi[6].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[numberDig7];
+		long numberDig8 = (hiscoreGO % 100000000 - numberDig7 - numberDig6 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 10000000;
+		if (numberDig8 > 0 || hiscoreGO > 9999999){
 			spriteRendererAllDigitGameOverHi[7].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOverHi[4].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[7].gameObject.transform.position.x - spriteRendererAllDigitGameOverHi[7].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[4].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[4].gameObject.transform.position.z);
 			for (int i = 5; i <= 7; i++){
@@ -1018,9 +1018,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOverHi[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOverHi[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOverHi[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOverHi[7].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[tmp8];
-		long tmp9 = (hiscoreGO % 1000000000 - tmp8 - tmp7 - tmp6 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 100000000;
-		if (tmp9 > 0 || hiscoreGO > 99999999){
+		spriteRendererAllDigitGameOverHi[7].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[numberDig8];
+		long numberDig9 = (hiscoreGO % 1000000000 - numberDig8 - numberDig7 - numberDig6 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 100000000;
+		if (numberDig9 > 0 || hiscoreGO > 99999999){
 			spriteRendererAllDigitGameOverHi[8].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOverHi[4].gameObject.transform.position = spriteRendererAllDigitGameOverHi[8].gameObject.transform.position;
 			for (int i = 5; i <= 8; i++){
@@ -1030,9 +1030,9 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOverHi[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOverHi[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOverHi[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOverHi[8].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[tmp9];
-		long tmp10 = (hiscoreGO % 10000000000 - tmp9 - tmp8 - tmp7 - tmp6 - tmp5 - tmp4 - tmp3 - tmp2 - tmp1) / 1000000000;
-		if (tmp10 > 0 || hiscoreGO > 999999999){
+		spriteRendererAllDigitGameOverHi[8].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[numberDig9];
+		long numberDig10 = (hiscoreGO % 10000000000 - numberDig9 - numberDig8 - numberDig7 - numberDig6 - numberDig5 - numberDig4 - numberDig3 - numberDig2 - numberDig1) / 1000000000;
+		if (numberDig10 > 0 || hiscoreGO > 999999999){
 			spriteRendererAllDigitGameOverHi[9].gameObject.SetActive(true);
 			spriteRendererAllDigitGameOverHi[5].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[9].gameObject.transform.position.x - spriteRendererAllDigitGameOverHi[9].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[5].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[5].gameObject.transform.position.z);
 			for (int i = 6; i <= 9; i++){
@@ -1042,7 +1042,7 @@ public class ScoringController : MonoBehaviour {
 				spriteRendererAllDigitGameOverHi[i].gameObject.transform.position = new Vector3(spriteRendererAllDigitGameOverHi[i+1].gameObject.transform.position.x + spriteRendererAllDigitGameOverHi[i+1].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2 + spriteRendererAllDigitGameOverHi[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x/2, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.y, spriteRendererAllDigitGameOverHi[i].gameObject.transform.position.z);
 			}
 		}
-		spriteRendererAllDigitGameOverHi[9].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[tmp10];
+		spriteRendererAllDigitGameOverHi[9].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[numberDig10];
 	}
 
 	/// <summary>
@@ -1151,16 +1151,16 @@ public class ScoringController : MonoBehaviour {
         }
 		// The score is indexed by the map enum's integer value, while Start uses its own switch to
 		// choose idxMap.
-		long tmp = GM.DM.mapStat.score[(int)GM.DM.map];
-        d_one = tmp % 10;
+		long bestScore = GM.DM.mapStat.score[(int)GM.DM.map];
+        d_one = bestScore % 10;
         // This check always holds for a non-negative score, so the units digit always shows and a
         // best of 0 reads "0".
         if (d_one >= 0){
 			spriteRendererAllDigitHiGame[0].gameObject.SetActive(true);
 		}
         spriteRendererAllDigitHiGame[0].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[d_one];
-        d_two = (tmp % 100 - d_one) / 10;
-        if (d_two > 0 || tmp > 9){
+        d_two = (bestScore % 100 - d_one) / 10;
+        if (d_two > 0 || bestScore > 9){
             spriteRendererAllDigitHiGame[1].gameObject.SetActive(true);
             for (int i = 1; i > 0; i--){
                 spriteRendererAllDigitHiGame[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigitHiGame[i].gameObject.transform.position.x + spriteRendererAllDigitHiGame[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x, spriteRendererAllDigitHiGame[i].gameObject.transform.position.y,spriteRendererAllDigitHiGame[i].gameObject.transform.position.z);
@@ -1168,8 +1168,8 @@ public class ScoringController : MonoBehaviour {
         }
         spriteRendererAllDigitHiGame[1].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[d_two];
 
-        d_three = (tmp % 1000 - d_two - d_one) / 100;
-        if (d_three > 0 || tmp > 99){
+        d_three = (bestScore % 1000 - d_two - d_one) / 100;
+        if (d_three > 0 || bestScore > 99){
             spriteRendererAllDigitHiGame[2].gameObject.SetActive(true);
             for (int i = 2; i > 0; i--){
                 spriteRendererAllDigitHiGame[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigitHiGame[i].gameObject.transform.position.x + spriteRendererAllDigitHiGame[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x, spriteRendererAllDigitHiGame[i].gameObject.transform.position.y,spriteRendererAllDigitHiGame[i].gameObject.transform.position.z);
@@ -1177,8 +1177,8 @@ public class ScoringController : MonoBehaviour {
         }
         spriteRendererAllDigitHiGame[2].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[d_three];
 
-        d_four = (tmp % 10000 - d_three - d_two - d_one) / 1000;
-        if (d_four > 0 || tmp > 999){
+        d_four = (bestScore % 10000 - d_three - d_two - d_one) / 1000;
+        if (d_four > 0 || bestScore > 999){
             spriteRendererAllDigitHiGame[3].gameObject.SetActive(true);
             for (int i = 3; i > 0; i--){
                 spriteRendererAllDigitHiGame[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigitHiGame[i].gameObject.transform.position.x + spriteRendererAllDigitHiGame[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x, spriteRendererAllDigitHiGame[i].gameObject.transform.position.y,spriteRendererAllDigitHiGame[i].gameObject.transform.position.z);
@@ -1186,8 +1186,8 @@ public class ScoringController : MonoBehaviour {
         }
         spriteRendererAllDigitHiGame[3].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[d_four];
         
-        d_five =  (tmp % 100000 - d_four - d_three - d_two - d_one) / 10000;
-		if (d_five > 0 || tmp > 9999){
+        d_five =  (bestScore % 100000 - d_four - d_three - d_two - d_one) / 10000;
+		if (d_five > 0 || bestScore > 9999){
 			spriteRendererAllDigitHiGame[4].gameObject.SetActive(true);
             for (int i = 4; i > 0; i--){
                 spriteRendererAllDigitHiGame[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigitHiGame[i].gameObject.transform.position.x + spriteRendererAllDigitHiGame[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x, spriteRendererAllDigitHiGame[i].gameObject.transform.position.y,spriteRendererAllDigitHiGame[i].gameObject.transform.position.z);
@@ -1195,8 +1195,8 @@ public class ScoringController : MonoBehaviour {
 		}
         spriteRendererAllDigitHiGame[4].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[d_five];
 	    
-	    d_six =  (tmp % 1000000 - d_five - d_four - d_three - d_two - d_one) / 100000;
-		if (d_six  > 0 || tmp > 99999) {
+	    d_six =  (bestScore % 1000000 - d_five - d_four - d_three - d_two - d_one) / 100000;
+		if (d_six  > 0 || bestScore > 99999) {
 			spriteRendererAllDigitHiGame[5].gameObject.SetActive(true);
             for (int i = 5; i > 0; i--){
                 spriteRendererAllDigitHiGame[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigitHiGame[i].gameObject.transform.position.x + spriteRendererAllDigitHiGame[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x, spriteRendererAllDigitHiGame[i].gameObject.transform.position.y,spriteRendererAllDigitHiGame[i].gameObject.transform.position.z);
@@ -1204,8 +1204,8 @@ public class ScoringController : MonoBehaviour {
 		}
         spriteRendererAllDigitHiGame[5].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[d_six];
         
-        d_seven =  (tmp % 10000000 - d_six - d_five - d_four - d_three - d_two - d_one) / 1000000;
-		if (d_seven  > 0 || tmp > 999999) {
+        d_seven =  (bestScore % 10000000 - d_six - d_five - d_four - d_three - d_two - d_one) / 1000000;
+		if (d_seven  > 0 || bestScore > 999999) {
 			spriteRendererAllDigitHiGame[6].gameObject.SetActive(true);
             for (int i = 6; i > 0; i--){
                 spriteRendererAllDigitHiGame[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigitHiGame[i].gameObject.transform.position.x + spriteRendererAllDigitHiGame[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x, spriteRendererAllDigitHiGame[i].gameObject.transform.position.y,spriteRendererAllDigitHiGame[i].gameObject.transform.position.z);
@@ -1213,8 +1213,8 @@ public class ScoringController : MonoBehaviour {
 		}
         spriteRendererAllDigitHiGame[6].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[d_seven];
 
-        d_eight =  (tmp % 100000000 - d_seven - d_six - d_five - d_four - d_three - d_two - d_one) / 10000000;
-        if (d_eight  > 0 || tmp > 9999999) {
+        d_eight =  (bestScore % 100000000 - d_seven - d_six - d_five - d_four - d_three - d_two - d_one) / 10000000;
+        if (d_eight  > 0 || bestScore > 9999999) {
             spriteRendererAllDigitHiGame[7].gameObject.SetActive(true);
             for (int i = 7; i > 0; i--){
                 spriteRendererAllDigitHiGame[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigitHiGame[i].gameObject.transform.position.x + spriteRendererAllDigitHiGame[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x, spriteRendererAllDigitHiGame[i].gameObject.transform.position.y,spriteRendererAllDigitHiGame[i].gameObject.transform.position.z);
@@ -1222,8 +1222,8 @@ public class ScoringController : MonoBehaviour {
         }
         spriteRendererAllDigitHiGame[7].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[d_eight];
         
-        d_nine =  (tmp % 1000000000 - d_eight - d_seven - d_six - d_five - d_four - d_three - d_two - d_one) / 100000000;
-        if (d_nine > 0 || tmp > 99999999) {
+        d_nine =  (bestScore % 1000000000 - d_eight - d_seven - d_six - d_five - d_four - d_three - d_two - d_one) / 100000000;
+        if (d_nine > 0 || bestScore > 99999999) {
             spriteRendererAllDigitHiGame[8].gameObject.SetActive(true);
             for (int i = 8; i > 0; i--){
                 spriteRendererAllDigitHiGame[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigitHiGame[i].gameObject.transform.position.x + spriteRendererAllDigitHiGame[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x, spriteRendererAllDigitHiGame[i].gameObject.transform.position.y,spriteRendererAllDigitHiGame[i].gameObject.transform.position.z);
@@ -1231,8 +1231,8 @@ public class ScoringController : MonoBehaviour {
         }
         spriteRendererAllDigitHiGame[8].gameObject.GetComponent<SpriteRenderer>().sprite = spriteAllNumberGameOverHi[d_nine];
         
-        d_ten =  (tmp % 10000000000 - d_nine - d_eight - d_seven - d_six - d_five - d_four - d_three - d_two - d_one) / 1000000000;
-        if (d_ten > 0 || tmp > 999999999) {
+        d_ten =  (bestScore % 10000000000 - d_nine - d_eight - d_seven - d_six - d_five - d_four - d_three - d_two - d_one) / 1000000000;
+        if (d_ten > 0 || bestScore > 999999999) {
             spriteRendererAllDigitHiGame[9].gameObject.SetActive(true);
             for (int i = 9; i > 0; i--){
                 spriteRendererAllDigitHiGame[i-1].gameObject.transform.position = new Vector3(spriteRendererAllDigitHiGame[i].gameObject.transform.position.x + spriteRendererAllDigitHiGame[i].gameObject.GetComponent<SpriteRenderer>().bounds.size.x, spriteRendererAllDigitHiGame[i].gameObject.transform.position.y,spriteRendererAllDigitHiGame[i].gameObject.transform.position.z);
