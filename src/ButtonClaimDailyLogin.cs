@@ -18,8 +18,7 @@ public class ButtonClaimDailyLogin : MonoBehaviour {
 		btnAnim = gameObject;
 		sr = btnAnim.GetComponent<SpriteRenderer>();
 
-		GameObject DailyLoginObject = GameObject.Find ("DailyLogin");
-		DLB = DailyLoginObject.GetComponent<DailyLoginBonus> ();
+		DLB = GameObject.Find ("DailyLogin").GetComponent<DailyLoginBonus> ();
 	}
 
 	void Update () {
@@ -31,15 +30,15 @@ public class ButtonClaimDailyLogin : MonoBehaviour {
 
 			// The reward is keyed on the streak minus one: streak 1 gives 2 coins, 2 gives 3, 3 to
 			// 13 give 5, and 14 gives 30. Any other value grants nothing.
-			int tmp_count = DLB.x - 1;
+			int dayIndex = DLB.x - 1;
 
-			if (tmp_count == 0) {
+			if (dayIndex == 0) {
 				GameObject.Find ("GameManager").GetComponent<GameManager> ().DM.totalCoin += 2;
-			} else if (tmp_count == 1) {
+			} else if (dayIndex == 1) {
 				GameObject.Find ("GameManager").GetComponent<GameManager> ().DM.totalCoin += 3;
-			} else if (tmp_count < 13) {
+			} else if (dayIndex < 13) {
 				GameObject.Find ("GameManager").GetComponent<GameManager> ().DM.totalCoin += 5;
-			} else if (tmp_count == 13) {
+			} else if (dayIndex == 13) {
 				GameObject.Find ("GameManager").GetComponent<GameManager> ().DM.totalCoin += 30;
 			} 
 

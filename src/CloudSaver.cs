@@ -330,11 +330,11 @@ public class CloudSaver : MonoBehaviour{
                                 // here. Only the popup path leaves it set, and the popup decides
                                 // what happens next.
                                 GM.pauseGame = true;
-                                GameObject abc = Instantiate(GM.conflictPop, GM.conflictPop.transform.position, Quaternion.identity) as GameObject;
+                                GameObject popup = Instantiate(GM.conflictPop, GM.conflictPop.transform.position, Quaternion.identity) as GameObject;
                                 // The popup is parented to the object named "Main Camera", so it
                                 // follows the camera. Find returns null if no object has that
                                 // name, and the parent assignment would then throw.
-                                abc.transform.parent = GameObject.Find("Main Camera").transform;
+                                popup.transform.parent = GameObject.Find("Main Camera").transform;
                                 loadData = false;
                             }
                             else
@@ -359,8 +359,8 @@ public class CloudSaver : MonoBehaviour{
                             if (version_cloud != version_local) // Jika datanya beda, load data dari cloud
                             {
                                 GM.pauseGame = true;
-                                GameObject abc = Instantiate(GM.conflictPop, GM.conflictPop.transform.position, Quaternion.identity) as GameObject;
-                                abc.transform.parent = GameObject.Find("Main Camera").transform;
+                                GameObject popup = Instantiate(GM.conflictPop, GM.conflictPop.transform.position, Quaternion.identity) as GameObject;
+                                popup.transform.parent = GameObject.Find("Main Camera").transform;
                                 loadData = false;
                             }
                             else
@@ -511,24 +511,24 @@ public class CloudSaver : MonoBehaviour{
         }
 
         // Setting
-        int muteVibration = PlayerPrefs.GetInt("Vibrate", 1);
-        if (muteVibration == 0)
+        int vibOption = PlayerPrefs.GetInt("Vibrate", 1);
+        if (vibOption == 0)
             GM.muteVibration = true;
 
-        int muteMusic = PlayerPrefs.GetInt("Music", 1);
-        if (muteMusic == 0)
+        int musOption = PlayerPrefs.GetInt("Music", 1);
+        if (musOption == 0)
             GM.muteMusic = true;
 
-        int muteSFX = PlayerPrefs.GetInt("SFX", 1);
-        if (muteSFX == 0)
+        int sfxOption = PlayerPrefs.GetInt("SFX", 1);
+        if (sfxOption == 0)
             GM.muteSFX = true;
 
-        int muteBlood = PlayerPrefs.GetInt("Blood", 1);
-        if (muteBlood == 0)
+        int bloodOption = PlayerPrefs.GetInt("Blood", 1);
+        if (bloodOption == 0)
             GM.muteBlood = true;
 
-        int muteFlash = PlayerPrefs.GetInt("Flash", 1);
-        if (muteFlash == 0)
+        int flashOption = PlayerPrefs.GetInt("Flash", 1);
+        if (flashOption == 0)
             GM.muteFlash = true;
 
         // DK Mission complete

@@ -92,7 +92,7 @@ public class KadekController : MonoBehaviour {
     public bool nextMap;
     public bool costumeSelect;
     private Sprite sprFace;
-    private Vector2 ep;
+    private Vector2 aimPoint;
     public int countKillRage;
     private float animCount;
     private bool flipRageSlash;
@@ -107,8 +107,7 @@ public class KadekController : MonoBehaviour {
 	/// </summary>
 	public void Init(float hp = 100, float rp = 0, int tmp_combo = 0){
         countStumble = 0;
-        GameObject dGM = GameObject.Find("GameManager");
-		GM = dGM.GetComponent<GameManager>();
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
 		GameObject dOC = GameObject.Find("Controller");
 		OC = dOC.GetComponent<ObjectController>();
 		BC = dOC.GetComponent<BossController>();
@@ -283,10 +282,10 @@ public class KadekController : MonoBehaviour {
                                 if (OC.SC.newScoreGO > GM.DM.mapStat.score[(int)GM.DM.map])
                                 {
                                     GM.DM.mapStat.score[(int)GM.DM.map] = GameObject.Find("Controller").GetComponent<ScoringController>().newScoreGO;
-                                    long tmp = 0;
+                                    long mapScoreTotal = 0;
                                     for(int i = 0; i < GM.DM.mapStat.name.Length; i++)
                                     {
-                                        tmp += GM.DM.mapStat.score[i];
+                                        mapScoreTotal += GM.DM.mapStat.score[i];
                                     }
                                     GM.SaveLocalDataMap();
                                     GM.SaveDataAchievement();
@@ -511,11 +510,11 @@ public class KadekController : MonoBehaviour {
                     if (startSlash)
                     {
                         //Gerak Kadek
-                        transform.position = Vector3.MoveTowards(transform.position, new Vector3(ep.x, ep.y, transform.position.z), GM.DM.kadekMoveSpeed * Time.deltaTime);
+                        transform.position = Vector3.MoveTowards(transform.position, new Vector3(aimPoint.x, aimPoint.y, transform.position.z), GM.DM.kadekMoveSpeed * Time.deltaTime);
                         if (targetObject != null)
                         {
                             //CEK Jarak dan Kadek
-                            if (Vector2.Distance(new Vector2(transform.position.x, transform.position.y), new Vector2(ep.x, ep.y)) <= GM.DM.kadekSlashDistance)
+                            if (Vector2.Distance(new Vector2(transform.position.x, transform.position.y), new Vector2(aimPoint.x, aimPoint.y)) <= GM.DM.kadekSlashDistance)
                             {
                                 // This uses the normal-target branch when no boss is loaded, or
                                 // when the queued object is anything other than the boss's Rocket.
@@ -835,11 +834,11 @@ public class KadekController : MonoBehaviour {
                         {
                             GetComponent<Parabolic>().stopHop = true;
                             //Gerak Kadek
-                            transform.position = Vector3.MoveTowards(transform.position, new Vector3(ep.x, ep.y, transform.position.z), (GM.DM.kadekMoveSpeed + 10f) * Time.deltaTime);
+                            transform.position = Vector3.MoveTowards(transform.position, new Vector3(aimPoint.x, aimPoint.y, transform.position.z), (GM.DM.kadekMoveSpeed + 10f) * Time.deltaTime);
                             if (targetObject != null)
                             {
                                 //Cek jarak Kadek
-                                if (Vector2.Distance(new Vector2(transform.position.x, transform.position.y), new Vector2(ep.x, ep.y)) <= GM.DM.kadekSlashDistance)
+                                if (Vector2.Distance(new Vector2(transform.position.x, transform.position.y), new Vector2(aimPoint.x, aimPoint.y)) <= GM.DM.kadekSlashDistance)
                                 {
                                     if (!BC.bossLoaded)
                                     {
@@ -944,7 +943,7 @@ public class KadekController : MonoBehaviour {
 				// This random value is always overwritten before use on every branch that reads
 				// targetLine.
 				int targetLine = Random.Range (0, 5);
-				Vector3 tmpV = new Vector3 (transform.position.x+1.5f, GM.DM.kadekLineY[currentLine], transform.position.z);
+				Vector3 rollDest = new Vector3 (transform.position.x+1.5f, GM.DM.kadekLineY[currentLine], transform.position.z);
 				if (top == true && bot == true) {
 					int rand = Random.Range(0,2);
 					if(rand == 0){
@@ -952,34 +951,34 @@ public class KadekController : MonoBehaviour {
 					}else{
 						targetLine = currentLine+1;
 					}
-					tmpV = new Vector3 (transform.position.x, GM.DM.kadekLineY[targetLine], transform.position.z);
+					rollDest = new Vector3 (transform.position.x, GM.DM.kadekLineY[targetLine], transform.position.z);
 					if(GetComponent<Slash>().boolChecking){
 						GetComponent<Slash>().StopSlash();
 					}
 					ChangeAnimation(KadekAnimationName.Roll);
-					GetComponent<Roll>().Init(tmpV, targetLine);
+					GetComponent<Roll>().Init(rollDest, targetLine);
 				} else if (top == true) {
 					targetLine = currentLine-1;
-					tmpV = new Vector3 (transform.position.x, GM.DM.kadekLineY[targetLine], transform.position.z);
+					rollDest = new Vector3 (transform.position.x, GM.DM.kadekLineY[targetLine], transform.position.z);
 					if(GetComponent<Slash>().boolChecking){
 						GetComponent<Slash>().StopSlash();
 					}
 					ChangeAnimation(KadekAnimationName.Roll);
-					GetComponent<Roll>().Init(tmpV, targetLine);
+					GetComponent<Roll>().Init(rollDest, targetLine);
 				} else if (bot == true) {
 					targetLine = currentLine+1;
-					tmpV = new Vector3 (transform.position.x, GM.DM.kadekLineY[targetLine], transform.position.z);
+					rollDest = new Vector3 (transform.position.x, GM.DM.kadekLineY[targetLine], transform.position.z);
 					if(GetComponent<Slash>().boolChecking){
 						GetComponent<Slash>().StopSlash();
 					}
 					ChangeAnimation(KadekAnimationName.Roll);
-					GetComponent<Roll>().Init(tmpV, targetLine);
+					GetComponent<Roll>().Init(rollDest, targetLine);
 				}else if(OC.objectInCommand[0].name == "Landmine(Clone)" || OC.objectInCommand[0].name == "Bullet" || OC.objectInCommand[0].name == "BulletSG"){
 					if(GetComponent<Slash>().boolChecking){
 						GetComponent<Slash>().StopSlash();
 					}
 					ChangeAnimation(KadekAnimationName.Roll);
-					GetComponent<Roll>().Init(tmpV, currentLine);
+					GetComponent<Roll>().Init(rollDest, currentLine);
 				}
 				else {
 					StartSlash();
@@ -1026,7 +1025,7 @@ public class KadekController : MonoBehaviour {
                 // centre, raised by rageMargin while raging. The target's speed relative to the
                 // scrolling world and Kadek's own speed are both scaled by this frame's deltaTime,
                 // so the prediction depends on frame time.
-                ep = intercept(new Vector2(transform.position.x, transform.position.y), new Vector2(targetObject.transform.position.x - (targetObject.GetComponent<SpriteRenderer>().bounds.size.x / 2), targetObject.transform.position.y + rageMargin), 
+                aimPoint = intercept(new Vector2(transform.position.x, transform.position.y), new Vector2(targetObject.transform.position.x - (targetObject.GetComponent<SpriteRenderer>().bounds.size.x / 2), targetObject.transform.position.y + rageMargin), 
                        new Vector2((targetObject.GetComponent<ObjectScript>().moveSpeed - OC.globalSpeed) * Time.deltaTime, 0f),
                        ((OC.globalSpeed + GM.DM.kadekMoveSpeed) * Time.deltaTime));
             }
@@ -1042,11 +1041,11 @@ public class KadekController : MonoBehaviour {
                 // bosses, it is one sprite width left of centre plus 0.2.
                 if (GM.DM.map == DataManager.MapName.BRAZIL && BC.bossLevel == 1)
                 {
-                    ep = new Vector3(BC.Boss.transform.position.x, GM.DM.kadekLineY[BC.currentLine] + rageMarginBoss, transform.position.z);
+                    aimPoint = new Vector3(BC.Boss.transform.position.x, GM.DM.kadekLineY[BC.currentLine] + rageMarginBoss, transform.position.z);
                 }
                 else
                 {
-                    ep = new Vector3(BC.Boss.transform.position.x - BC.Boss.GetComponent<SpriteRenderer>().bounds.size.x + 0.2f, GM.DM.kadekLineY[BC.currentLine] + rageMarginBoss, transform.position.z);
+                    aimPoint = new Vector3(BC.Boss.transform.position.x - BC.Boss.GetComponent<SpriteRenderer>().bounds.size.x + 0.2f, GM.DM.kadekLineY[BC.currentLine] + rageMarginBoss, transform.position.z);
                 }
             }
 		}
@@ -1342,8 +1341,7 @@ public class KadekController : MonoBehaviour {
 			t = t1;
 		}
 		// Example: src (0,0), dst (3,0), dstSpd (0,0), v 1 gives a = -1, b = 0, c = 9, roots 3 and
-		// -3. t1 = -3 - (-3)... so x1 = 0, x2 = -3, t1 = 3, t2 = -3, t = 3, and the aim spot is
-		// dst itself.
+		// -3, so x1 = 0, x2 = -3, t1 = 3, t2 = -3, t = 3, and the aim spot is dst itself.
 		Vector2 aimSpot = dst + dstSpd * t;
 		return aimSpot;
 

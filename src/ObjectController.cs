@@ -90,8 +90,7 @@ public class ObjectController : MonoBehaviour {
 
         transit = false;
 
-        GameObject objGM = GameObject.Find("GameManager");
-        GM = objGM.GetComponent<GameManager>();
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
 
         GM.pauseGame = false;
 
@@ -770,9 +769,9 @@ public class ObjectController : MonoBehaviour {
         // ranPos picks the obstacle kind from 0 to 8; Random.Range with int bounds leaves out the
         // upper bound.
         int ranPos = Random.Range(0, 9);
-        // willRage runs from 0 to 9, so values up to 7 (8 in 10) give a victim wave and 8 or 9 (2
+        // waveRoll runs from 0 to 9, so values up to 7 (8 in 10) give a victim wave and 8 or 9 (2
         // in 10) give an obstacle-only wave. While raging, both are ignored for the rage branch.
-        int willRage = Random.Range(0, 10);
+        int waveRoll = Random.Range(0, 10);
 
         int linePlayer = KADEK.GetComponent<KadekController>().currentLine;
 
@@ -790,7 +789,7 @@ public class ObjectController : MonoBehaviour {
             obsLoaded = true;
         }
         else { 
-            if (countVictim > 0 && !KADEK.GetComponent<KadekController>().onRage && willRage <= 7)
+            if (countVictim > 0 && !KADEK.GetComponent<KadekController>().onRage && waveRoll <= 7)
             {
                 // idx runs from 0 to 7, and values with no case of their own fall to default.
                 int idx = Random.Range(0, 8);
@@ -970,28 +969,28 @@ public class ObjectController : MonoBehaviour {
 
                         break;
                     case 6:
-                        int final = Random.Range(0, 5);
-                        ObjController.LoadVictim(final, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
+                        int victimLane = Random.Range(0, 5);
+                        ObjController.LoadVictim(victimLane, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
                         incDistance++;
                         countVictim--;
 
-                        final = Random.Range(0, 5);
-                        ObjController.LoadVictim(final, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
+                        victimLane = Random.Range(0, 5);
+                        ObjController.LoadVictim(victimLane, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
                         incDistance++;
                         countVictim--;
 
-                        final = Random.Range(0, 5);
-                        ObjController.LoadVictim(final, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
+                        victimLane = Random.Range(0, 5);
+                        ObjController.LoadVictim(victimLane, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
                         incDistance++;
                         countVictim--;
 
-                        final = Random.Range(0, 5);
-                        ObjController.LoadVictim(final, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
+                        victimLane = Random.Range(0, 5);
+                        ObjController.LoadVictim(victimLane, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
                         incDistance++;
                         countVictim--;
 
-                        final = Random.Range(0, 5);
-                        ObjController.LoadVictim(final, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
+                        victimLane = Random.Range(0, 5);
+                        ObjController.LoadVictim(victimLane, KADEK.transform.position.x - GM.DM.kadekInitPos.x + incDistance * GM.DM.distanceVictim);
                         countVictim--;
 
                         break;
@@ -1003,7 +1002,7 @@ public class ObjectController : MonoBehaviour {
 
                 obsLoaded = true;
             }
-            else if (countVictim > 0 && !KADEK.GetComponent<KadekController>().onRage && willRage > 7)
+            else if (countVictim > 0 && !KADEK.GetComponent<KadekController>().onRage && waveRoll > 7)
             {
                 // idx runs from 0 to 6 for obstacle-only waves, which never reduce the victim
                 // quota.
@@ -1025,17 +1024,17 @@ public class ObjectController : MonoBehaviour {
                         // count_running of 1000 or more may swap the chosen kind for kinds 2 to 4;
                         // the extra chance is count_running % 1000 capped at 3, so the swap odds
                         // run from 7 in 10 up to 10 in 10. For example, 1002 gives addition 2, and
-                        // very from 0 to 8 wins, which is 9 in 10.
+                        // swapRoll from 0 to 8 wins, which is 9 in 10.
                         if (GM.DM.count_running >= 1000)
                         {
-                            int very = Random.Range(0, 10);
+                            int swapRoll = Random.Range(0, 10);
                             long addition = GM.DM.count_running % 1000;
                             if (addition > 3)
                             {
                                 addition = 3;
                             }
 
-                            if (very <= (6 + addition))
+                            if (swapRoll <= (6 + addition))
                             {
                                 ranPos = Random.Range(2, 5);
                             }
@@ -1043,10 +1042,10 @@ public class ObjectController : MonoBehaviour {
 
                         // The obstacles fill lanes from 1 or 2 up to 2 or 3, giving one to three
                         // adjacent obstacles.
-                        int variabelModif = Random.Range(1, 3);
-                        int variabelStop = Random.Range(3, 5);
+                        int firstLane = Random.Range(1, 3);
+                        int endLane = Random.Range(3, 5);
 
-                        for (int i = variabelModif; i < variabelStop; i++)
+                        for (int i = firstLane; i < endLane; i++)
                         {
                             ObjController.LoadObstacle(i, KADEK.transform.position.x - GM.DM.kadekInitPos.x, ranPos);
                         }
@@ -1056,14 +1055,14 @@ public class ObjectController : MonoBehaviour {
                         ranPos = Random.Range(0, 2);
                         if (GM.DM.count_running >= 1000)
                         {
-                            int very = Random.Range(0, 10);
+                            int swapRoll = Random.Range(0, 10);
                             long addition = GM.DM.count_running % 1000;
                             if (addition > 3)
                             {
                                 addition = 3;
                             }
 
-                            if (very <= (6 + addition))
+                            if (swapRoll <= (6 + addition))
                             {
                                 ranPos = Random.Range(2, 5);
                             }
@@ -1135,28 +1134,28 @@ public class ObjectController : MonoBehaviour {
 
                         if (GM.DM.count_running >= 1000)
                         {
-                            int very = Random.Range(0, 10);
+                            int swapRoll = Random.Range(0, 10);
                             long addition = GM.DM.count_running % 1000;
                             if (addition > 3)
                             {
                                 addition = 3;
                             }
 
-                            if (very <= (6 + addition))
+                            if (swapRoll <= (6 + addition))
                             {
                                 ranPos = Random.Range(2, 5);
                             }
                         }
 
                         int random = Random.Range(0, 2);
-                        // One lane, ran2, is always left open. The second layout staggers the
+                        // One lane, openLane, is always left open. The second layout staggers the
                         // lanes 3.2 apart, with lane 0 the farthest ahead.
-                        int ran2 = Random.Range(0, 5);
+                        int openLane = Random.Range(0, 5);
                         if (random == 0)
                         {
                             for (int i = 0; i < 5; i++)
                             {
-                                if (i != ran2)
+                                if (i != openLane)
                                 {
                                     ObjController.LoadObstacle(i, KADEK.transform.position.x - GM.DM.kadekInitPos.x, ranPos);
                                 }
@@ -1166,7 +1165,7 @@ public class ObjectController : MonoBehaviour {
                         {
                             for (int i = 0; i < 5; i++)
                             {
-                                if (i != ran2)
+                                if (i != openLane)
                                 {
                                     ObjController.LoadObstacle(i, KADEK.transform.position.x - GM.DM.kadekInitPos.x + ((4 - i) * 3.2f), ranPos);
                                 }
@@ -1185,14 +1184,14 @@ public class ObjectController : MonoBehaviour {
 
                         if (GM.DM.count_running >= 1000)
                         {
-                            int very = Random.Range(0, 10);
+                            int swapRoll = Random.Range(0, 10);
                             long addition = GM.DM.count_running % 1000;
                             if (addition > 3)
                             {
                                 addition = 3;
                             }
 
-                            if (very <= (6 + addition))
+                            if (swapRoll <= (6 + addition))
                             {
                                 ranPos = Random.Range(2, 5);
                             }
@@ -1247,14 +1246,14 @@ public class ObjectController : MonoBehaviour {
 
                         if (GM.DM.count_running >= 1000)
                         {
-                            int very = Random.Range(0, 10);
+                            int swapRoll = Random.Range(0, 10);
                             long addition = GM.DM.count_running % 1000;
                             if (addition > 3)
                             {
                                 addition = 3;
                             }
 
-                            if (very <= (6 + addition))
+                            if (swapRoll <= (6 + addition))
                             {
                                 ranPos = Random.Range(2, 5);
                             }
@@ -1293,14 +1292,14 @@ public class ObjectController : MonoBehaviour {
 
                         if (GM.DM.count_running >= 1000)
                         {
-                            int very = Random.Range(0, 10);
+                            int swapRoll = Random.Range(0, 10);
                             long addition = GM.DM.count_running % 1000;
                             if (addition > 3)
                             {
                                 addition = 3;
                             }
 
-                            if (very <= (6 + addition))
+                            if (swapRoll <= (6 + addition))
                             {
                                 ranPos = Random.Range(2, 5);
                             }
@@ -1338,14 +1337,14 @@ public class ObjectController : MonoBehaviour {
                         
                         if (GM.DM.count_running >= 1000)
                         {
-                            int very = Random.Range(0, 10);
+                            int swapRoll = Random.Range(0, 10);
                             long addition = GM.DM.count_running % 1000;
                             if (addition > 3)
                             {
                                 addition = 3;
                             }
 
-                            if (very <= (6 + addition))
+                            if (swapRoll <= (6 + addition))
                             {
                                 ranPos = Random.Range(2, 5);
                             }

@@ -41,17 +41,16 @@ public class ObjectScript : MonoBehaviour {
 	}
 
 	// Init variable
-	public void Init (ObjectController.ObjectType t = ObjectController.ObjectType.Victim) {
-		var controller = GameObject.Find ("GameManager");
-		GM = controller.GetComponent<GameManager>();
+	public void Init (ObjectController.ObjectType objectType = ObjectController.ObjectType.Victim) {
+		GM = GameObject.Find ("GameManager").GetComponent<GameManager>();
 
-		var controller2 = GameObject.Find ("Controller");
-		OC = controller2.GetComponent<ObjectController>();
-		BC = controller2.GetComponent<BossController>();
+		var controller = GameObject.Find ("Controller");
+		OC = controller.GetComponent<ObjectController>();
+		BC = controller.GetComponent<BossController>();
 
 		state = StateVictim.RUN;
 
-		tipe = t;
+		tipe = objectType;
 
 		// if has no component yet
 		if(gameObject.GetComponent<FadeSprite>() == null){
@@ -99,12 +98,12 @@ public class ObjectScript : MonoBehaviour {
 	void CreateGoreEffect(){
 		if(!GM.muteBlood){
 			if(OC.KADEK.GetComponent<KadekController>().onRage){
-				int nc = 0;
+				int extraCombo = 0;
 				if(OC.KADEK.GetComponent<KadekController>().rageLevel == 1){
-					nc = 1;
+					extraCombo = 1;
 				}
 
-				if(OC.KADEK.GetComponent<KadekController>().comboCount > OC.KADEK.GetComponent<KadekController>().countKillRage + nc){
+				if(OC.KADEK.GetComponent<KadekController>().comboCount > OC.KADEK.GetComponent<KadekController>().countKillRage + extraCombo){
 					int id = Random.Range(0, idBlood.Count);
 					GameObject blood = Instantiate (GM.AM.bloodRage[idBlood[id]], new Vector3(0,0,0), Quaternion.identity) as GameObject;
 					// Parenting to the camera at local z 6 keeps the splash fixed on screen while

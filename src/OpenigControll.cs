@@ -33,7 +33,7 @@ public class OpenigControll : MonoBehaviour {
 
 	public Sprite[] language;
 
-	bool boolTest;
+	bool runScenario;
 
 	int stepScenario;
 
@@ -47,7 +47,7 @@ public class OpenigControll : MonoBehaviour {
     public int stepAnimKadek;
     float timerIdle;
 
-    int anim1;
+    int walkAnim;
     bool boolRandom;
 
     float speedAnimTep;
@@ -57,8 +57,7 @@ public class OpenigControll : MonoBehaviour {
     {
     	// Start order matters: the street, passers-by and runner must exist before Scenario reads
     	// Kadek and customThing.
-    	GameObject GameM = GameObject.Find("GameManager");
-    	GM = GameM.GetComponent<GameManager>();
+    	GM = GameObject.Find("GameManager").GetComponent<GameManager>();
 
     	sr = street.GetComponent<SpriteRenderer>();
 
@@ -73,11 +72,11 @@ public class OpenigControll : MonoBehaviour {
     	} else {
     		// Outside Indonesia the spawned runner is kept but made fully transparent, so the
     		// costume figure shows instead until step 5 makes it opaque again.
-    		Kadek.GetComponent<SpriteRenderer>().color = new Color((float)1.0f, (float)1.0f, (float)1.0f, (float)0.0f);
+    		Kadek.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
     		LoadCustomKadek();
     	}
 
-    	boolTest = true;
+    	runScenario = true;
 
     	// The bars start at y 2.5 and -2.5 and step 0 slides them toward YstartPos.
     	blackscreen[0].transform.localPosition = new Vector3(0.0f, 2.5f, 1.0f);
@@ -87,7 +86,7 @@ public class OpenigControll : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-    	if (boolTest)
+    	if (runScenario)
     	{
 			Scenario();
 		}
@@ -216,13 +215,13 @@ public class OpenigControll : MonoBehaviour {
 		        	if (GM.DM.map == DataManager.MapName.JAPAN)
 		        	{
 		        		customKadek.SetActive(false);
-						Kadek.GetComponent<SpriteRenderer>().color = new Color((float)1.0f, (float)1.0f, (float)1.0f, 1);
+						Kadek.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 1);
 			        	Kadek.GetComponent<Animator>().Play("KadekRunSlow");
 		        		pedang.SetActive(true);
 		        	} else if (GM.DM.map == DataManager.MapName.BRAZIL)
 		        	{
 		        		customKadek.SetActive(false);
-						Kadek.GetComponent<SpriteRenderer>().color = new Color((float)1.0f, (float)1.0f, (float)1.0f, 1);
+						Kadek.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 1);
 			        	Kadek.GetComponent<Animator>().Play("KadekRunSlow");
 						GM.playSFX(Kadek, GameManager.NameAudio.PeluitBola, false, 0.7f);
 
@@ -232,12 +231,12 @@ public class OpenigControll : MonoBehaviour {
 		        	} else if (GM.DM.map == DataManager.MapName.AMERICA)
 		        	{
 		        		customKadek.SetActive(false);
-						Kadek.GetComponent<SpriteRenderer>().color = new Color((float)1.0f, (float)1.0f, (float)1.0f, 1);
+						Kadek.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 1);
 			        	Kadek.GetComponent<Animator>().Play("KadekRunSlow");
 		        	} else if (GM.DM.map == DataManager.MapName.ARAB)
 		        	{
 		        		customKadek.SetActive(false);
-						Kadek.GetComponent<SpriteRenderer>().color = new Color((float)1.0f, (float)1.0f, (float)1.0f, 1);
+						Kadek.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 1);
 			        	Kadek.GetComponent<Animator>().Play("KadekRunSlow");
 		        	}
 		        	if (customThing2 != null)
@@ -252,7 +251,7 @@ public class OpenigControll : MonoBehaviour {
 		        	if (GM.DM.map == DataManager.MapName.RUSSIA)
 	        		{
 			        	customKadek.SetActive(false);
-						Kadek.GetComponent<SpriteRenderer>().color = new Color((float)1.0f, (float)1.0f, (float)1.0f, 1);
+						Kadek.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 1);
 			        	Kadek.GetComponent<Animator>().Play("KadekRunSlow");
 		        	}
 	        	}
@@ -489,10 +488,10 @@ public class OpenigControll : MonoBehaviour {
 	                    boolRandom = true;
 	                }
                 } else {
-                    // anim1 is fixed at 2, so non-TheMan costumes always use KadekRunSlow at 2
+                    // walkAnim is fixed at 2, so non-TheMan costumes always use KadekRunSlow at 2
                     // units per second.
-                    anim1 = 2;
-                    switch (anim1)
+                    walkAnim = 2;
+                    switch (walkAnim)
                     {
                         case 0:
 		                    Kadek.GetComponent<Animator>().Play("KadekDash");
@@ -571,9 +570,9 @@ public class OpenigControll : MonoBehaviour {
     public void LoadVictim()
     {
         // 5 to 9 passers-by; Random.Range with ints excludes the upper bound.
-        int step = Random.Range(5, 10);
+        int victimCount = Random.Range(5, 10);
 
-        for (int i = 0;i < step;i++)
+        for (int i = 0;i < victimCount;i++)
         {
             if (GM.DM.map == DataManager.MapName.INDONESIA)
             {
@@ -585,44 +584,44 @@ public class OpenigControll : MonoBehaviour {
             }
 	        // x is 3 or 4 minus the loop index, so the crowd spreads leftward, e.g. i 6 gives x -3
 	        // or -2.
-	        GameObject thingHere = (GameObject)Instantiate(GM.AM.victim, new Vector3((float)(Random.Range(3, 5) - i), GM.DM.kadekLineY[posLoad], zPos[posLoad]), Quaternion.identity);
+	        GameObject victim = (GameObject)Instantiate(GM.AM.victim, new Vector3(Random.Range(3, 5) - i, GM.DM.kadekLineY[posLoad], zPos[posLoad]), Quaternion.identity);
 
 	        switch(GM.DM.map)
 	        {
 	            case DataManager.MapName.INDONESIA:
 	                // Each map draws from its own range of AnimVictim clip numbers; the upper
 	                // bound is excluded.
-	                ii = Random.Range(0, 7);
+	                victimIndex = Random.Range(0, 7);
 	                break;
 
 	            case DataManager.MapName.ARAB:
-	            	ii = Random.Range(8, 19);
+	            	victimIndex = Random.Range(8, 19);
 	                break;
 
 	            case DataManager.MapName.BRAZIL:
-	            	ii = Random.Range(33, 44);
+	            	victimIndex = Random.Range(33, 44);
 	                break;
 
 	            case DataManager.MapName.JAPAN:
-	            	ii = Random.Range(45, 56);
+	            	victimIndex = Random.Range(45, 56);
 	                break;
 
 	            case DataManager.MapName.AMERICA:
-	            	ii = Random.Range(20, 32);
+	            	victimIndex = Random.Range(20, 32);
 	                break;
 
 	            case DataManager.MapName.RUSSIA:
-	            	ii = Random.Range(57, 62);
+	            	victimIndex = Random.Range(57, 62);
 	                break;
 	        }
 
-	        thingHere.GetComponent<Animator>().Play("AnimVictim" + ii);
+	        victim.GetComponent<Animator>().Play("AnimVictim" + victimIndex);
 	        // Each passer-by walks right and removes itself at x 12.
-	        thingHere.AddComponent<MoveDestroy>();
+	        victim.AddComponent<MoveDestroy>();
 		}
 	}
 
-	int ii;
+	int victimIndex;
 
 	public void BlackScreenClose()
 	{

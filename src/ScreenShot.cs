@@ -74,8 +74,7 @@ public class ScreenShot : MonoBehaviour {
 		// Moves the capture once the file appears, since the capture is written asynchronously.
 		if (boolLocation == true && File.Exists (Origin_Path) == true) {
 			File.Move (Origin_Path, Path);
-			GameObject gek = GameObject.Find ("Kadek");
-			gek.transform.localScale = new Vector3 (12, 12, 0);
+			GameObject.Find ("Kadek").transform.localScale = new Vector3 (12, 12, 0);
 
 			boolLocation = false;
 		}
@@ -134,13 +133,13 @@ public class ScreenShot : MonoBehaviour {
 		// ReadPixels needs the frame fully rendered, hence the end-of-frame wait.
 		yield return new WaitForEndOfFrame ();
 
-		string dd = System.DateTime.Now.ToFileTime ().ToString ();
+		string fileTime = System.DateTime.Now.ToFileTime ().ToString ();
 
 		if (!Directory.Exists ("/storage/emulated/0/DCIM/KillerDash/")) {
 			Directory.CreateDirectory ("/storage/emulated/0/DCIM/KillerDash/");
 		}
 
-		Application.CaptureScreenshot ("/storage/emulated/0/DCIM/KillerDash/kdk-" + dd + ".png");
+		Application.CaptureScreenshot ("/storage/emulated/0/DCIM/KillerDash/kdk-" + fileTime + ".png");
 		txtMark.gameObject.SetActive (false);
 		txtLink.gameObject.SetActive (false);
 

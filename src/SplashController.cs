@@ -15,7 +15,7 @@ public class SplashController : MonoBehaviour {
     public GameObject WN;
     public GameObject loadingScreen;
     public GameObject loadingAwal;
-    string day_now;
+    string lastDate;
 
     // Use this for initialization
     void Start () {
@@ -36,7 +36,7 @@ public class SplashController : MonoBehaviour {
             if(!GM.pauseGame){
                 // The panel shows only when the fetched date equals the stored LastDate, and never
                 // on a login date of "first" or after it has been destroyed.
-                if(GM.time_get==true && GM.strArr[0]==day_now){
+                if(GM.time_get==true && GM.strArr[0]==lastDate){
                     if(GM.DM.loginDate!="first" && WN.GetComponent<WhatNew>().destroyed==false)
                         WN.SetActive(true);
                 }
@@ -60,9 +60,8 @@ public class SplashController : MonoBehaviour {
     public void Init(){
         timer = 0;
         // With no saved LastDate, today's local date in dd/MM/yyyy is used instead.
-        day_now = PlayerPrefs.GetString("LastDate", string.Empty + System.DateTime.Now.ToString("dd/MM/yyyy"));
-        GameObject _gm = GameObject.Find("GameManager");
-        GM = _gm.GetComponent<GameManager>();
+        lastDate = PlayerPrefs.GetString("LastDate", string.Empty + System.DateTime.Now.ToString("dd/MM/yyyy"));
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
         inited = true;
 
     }

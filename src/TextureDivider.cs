@@ -8,7 +8,7 @@ public class TextureDivider : MonoBehaviour {
 	public bool inited;
 
 	private float timer;
-	GameObject[] n; 
+	GameObject[] halves; 
 	private float coordinateX, coodinateY;
 	private float splitSpace;
 	private float speedFade;
@@ -20,16 +20,16 @@ public class TextureDivider : MonoBehaviour {
 	/// The two halves are created once and hidden; Init reuses them, so Init must come after Start.
 	/// </summary>
 	void Start () {
-		n = new GameObject[2];
+		halves = new GameObject[2];
 		for (int i=0; i<2; i++) {
-			n [i] = new GameObject ("OBJECT SPLIT");
-			n [i].AddComponent<SpriteRenderer>();
-			n [i].SetActive (false);
+			halves [i] = new GameObject ("OBJECT SPLIT");
+			halves [i].AddComponent<SpriteRenderer>();
+			halves [i].SetActive (false);
 
-			n [i].AddComponent<FadeSprite> ();
+			halves [i].AddComponent<FadeSprite> ();
 
-			n[i].transform.localScale = new Vector3(6, 6, 1);
-			n[i].transform.SetParent (gameObject.transform);
+			halves[i].transform.localScale = new Vector3(6, 6, 1);
+			halves[i].transform.SetParent (gameObject.transform);
 		}
 	}
 
@@ -54,7 +54,7 @@ public class TextureDivider : MonoBehaviour {
 
 		int width, height;
 
-		Sprite a;
+		Sprite half;
 
 		if (splitH) {
 			// Integer division drops an odd last pixel; a 65-wide texture gives two 32-wide
@@ -70,33 +70,33 @@ public class TextureDivider : MonoBehaviour {
 			if (splitH) {
 				// The pivot is a fraction of the half's size: a quarter of its width from the left
 				// edge.
-				a = Sprite.Create (source, new Rect ((i * width), 0, width, height), new Vector2 (0.25f, 0));
+				half = Sprite.Create (source, new Rect ((i * width), 0, width, height), new Vector2 (0.25f, 0));
 			} else {
 				// Rect Y starts at height for i = 0, so the first half is the upper one when the
 				// texture is evenly split.
-				a = Sprite.Create (source, new Rect (0, height-(height*i), width, height), new Vector2 (0, 0));
+				half = Sprite.Create (source, new Rect (0, height-(height*i), width, height), new Vector2 (0, 0));
 			}
-			n [i].SetActive (true);
+			halves [i].SetActive (true);
 
-			n [i].GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
-			n [i].GetComponent<SpriteRenderer> ().sprite = a;
+			halves [i].GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, 1);
+			halves [i].GetComponent<SpriteRenderer> ().sprite = half;
 
 			if (splitH) {
 				// Second half is placed one rendered width to the right of the source position.
-				n [i].transform.position = new Vector3 (sourceObj.transform.localPosition.x + n [i].GetComponent<SpriteRenderer> ().bounds.size.x * i, sourceObj.transform.localPosition.y, 0);
+				halves [i].transform.position = new Vector3 (sourceObj.transform.localPosition.x + halves [i].GetComponent<SpriteRenderer> ().bounds.size.x * i, sourceObj.transform.localPosition.y, 0);
 			} else {
-				n [i].transform.position = new Vector3 (sourceObj .transform.localPosition.x - n [i].GetComponent<SpriteRenderer> ().bounds.size.x
-					, sourceObj.transform.localPosition.y + n [i].GetComponent<SpriteRenderer> ().bounds.size.y * (1-i), 0);
+				halves [i].transform.position = new Vector3 (sourceObj .transform.localPosition.x - halves [i].GetComponent<SpriteRenderer> ().bounds.size.x
+					, sourceObj.transform.localPosition.y + halves [i].GetComponent<SpriteRenderer> ().bounds.size.y * (1-i), 0);
 			}
 		}
 
 		// Opens a 0.1 gap between the halves before they start moving.
 		if (splitH) {
-			n [0].transform.position = new Vector2 (n [0].transform.position.x - splitSpace, n [0].transform.position.y);
-			n [1].transform.position = new Vector2 (n [1].transform.position.x + splitSpace, n [1].transform.position.y);
+			halves [0].transform.position = new Vector2 (halves [0].transform.position.x - splitSpace, halves [0].transform.position.y);
+			halves [1].transform.position = new Vector2 (halves [1].transform.position.x + splitSpace, halves [1].transform.position.y);
 		} else {
-			n [0].transform.position = new Vector2 (n [0].transform.position.x, n[0].transform.position.y + splitSpace);
-			n [1].transform.position = new Vector2 (n [1].transform.position.x, n[1].transform.position.y - splitSpace);
+			halves [0].transform.position = new Vector2 (halves [0].transform.position.x, halves[0].transform.position.y + splitSpace);
+			halves [1].transform.position = new Vector2 (halves [1].transform.position.x, halves[1].transform.position.y - splitSpace);
 		}
 		inited = true;
 	}
@@ -110,29 +110,29 @@ public class TextureDivider : MonoBehaviour {
 			case 0:
 				// Halves hold still for 0.2 s before drifting and fading.
 				if (timer > 0.2f) {
-					n [0].transform.Translate (-coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0);
-					n [1].transform.Translate (coordinateX * Time.deltaTime, - coodinateY * Time.deltaTime, 0);
+					halves [0].transform.Translate (-coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0);
+					halves [1].transform.Translate (coordinateX * Time.deltaTime, - coodinateY * Time.deltaTime, 0);
 
 					// Fading starts once; the inited check stops Init being repeated every frame.
-					if (!n[0].GetComponent<FadeSprite>().inited) {
-						n[0].GetComponent<FadeSprite> ().Init (speedFade, false, false);
-						n[1].GetComponent<FadeSprite> ().Init (speedFade, false, false);
+					if (!halves[0].GetComponent<FadeSprite>().inited) {
+						halves[0].GetComponent<FadeSprite> ().Init (speedFade, false, false);
+						halves[1].GetComponent<FadeSprite> ().Init (speedFade, false, false);
 					}
 				}
 				break;
 			case 1:
 				if (timer > 0.2f) {
 					if (splitH) {
-						n [0].transform.Translate (-coordinateX * Time.deltaTime, - coodinateY * Time.deltaTime, 0);
-						n [1].transform.Translate (coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0);
+						halves [0].transform.Translate (-coordinateX * Time.deltaTime, - coodinateY * Time.deltaTime, 0);
+						halves [1].transform.Translate (coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0);
 					} else {
-						n [0].transform.Translate (coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0);
-						n [1].transform.Translate (-coordinateX * Time.deltaTime, - coodinateY * Time.deltaTime, 0);
+						halves [0].transform.Translate (coordinateX * Time.deltaTime, coodinateY * Time.deltaTime, 0);
+						halves [1].transform.Translate (-coordinateX * Time.deltaTime, - coodinateY * Time.deltaTime, 0);
 					}
 
-					if (!n[0].GetComponent<FadeSprite>().inited) {
-						n[0].GetComponent<FadeSprite>().Init(speedFade, false, false);
-						n[1].GetComponent<FadeSprite>().Init(speedFade, false, false);
+					if (!halves[0].GetComponent<FadeSprite>().inited) {
+						halves[0].GetComponent<FadeSprite>().Init(speedFade, false, false);
+						halves[1].GetComponent<FadeSprite>().Init(speedFade, false, false);
 					}
 				}
 				break;
@@ -140,7 +140,7 @@ public class TextureDivider : MonoBehaviour {
 
 			// Movement stops when the first half's alpha falls to 0.2; the halves are not
 			// destroyed here.
-			if (n[0].GetComponent<SpriteRenderer>().color.a <= 0.2f) {
+			if (halves[0].GetComponent<SpriteRenderer>().color.a <= 0.2f) {
 				inited = false;
 			}
 		}
