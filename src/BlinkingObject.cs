@@ -12,8 +12,7 @@ public class BlinkingObject : MonoBehaviour {
 	float delayBlink;
 	// Use this for initialization
 	void Start () {
-		GameObject D1 = GameObject.Find ("GameManager");
-		GM = D1.GetComponent<GameManager>();
+		GM = GameObject.Find ("GameManager").GetComponent<GameManager>();
 	}
 
 	/// <summary>

@@ -11,9 +11,7 @@ public class ButtonMenuControl : MonoBehaviour {
 
     private void Start()
     {
-        GameObject gameMang;
-        gameMang = GameObject.Find("GameManager");
-        GM = gameMang.GetComponent<GameManager>();
+        GM = GameObject.Find("GameManager").GetComponent<GameManager>();
     }
 
     private void Update()

@@ -16,9 +16,7 @@ public class ButtonSettingControl : MonoBehaviour {
 
 	void Start () 
 	{
-		GameObject gameMang;
-		gameMang = GameObject.Find ("GameManager");
-		GM = gameMang.GetComponent<GameManager>();
+		GM = GameObject.Find ("GameManager").GetComponent<GameManager>();
 
 		muteSFX = GM.muteSFX;
 		muteMusic = GM.muteMusic;		

@@ -95,8 +95,7 @@ public class CameraSmooth : MonoBehaviour {
 	/// and sets the base camera position.
 	/// </summary>
 	public void Init(GameObject kadek){
-		GameObject d = GameObject.Find ("GameManager");
-		GM = d.GetComponent<GameManager>();
+		GM = GameObject.Find ("GameManager").GetComponent<GameManager>();
         this.speedSmooth = this.setupSpeedSmooth;
         this.cameraStartPos = new Vector3(8.9f, -0.4f, -10);
 		
@@ -205,14 +204,14 @@ public class CameraSmooth : MonoBehaviour {
 		{
             GM.DoAchievementUnlock(GameManager.Achievement.achievement_endless_running);
         }
-        // The title music is not restarted when the current track's value is 3.
-        int MusicKadek = (int)GM.getMusicName();
+        // The title music is not restarted when it is already the current track.
+        GameManager.NameMusic MusicKadek = GM.getMusicName();
 
         if ( !GM.music.loop ) {
 			GM.music.loop = true;
 		}
 		GM.music.volume = 1; 
-		if ( MusicKadek != 3 )
+		if ( MusicKadek != GameManager.NameMusic.MainTittle )
 		{
 			GM.playMusic ( GameManager.NameMusic.MainTittle );
 		}

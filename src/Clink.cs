@@ -10,8 +10,7 @@ public class Clink : MonoBehaviour {
 		// s.
 		endPos = new Vector3(transform.position.x,transform.position.y + 0.6f, transform.position.z);
 		scaleSpeed = 8;
-		GameObject d = GameObject.Find("GameManager");
-		d.GetComponent<GameManager>().playSFX(gameObject,
+		GameObject.Find("GameManager").GetComponent<GameManager>().playSFX(gameObject,
 		                                         GameManager.NameAudio.Clink,
 		                                             false,
 		                                         0.7f);

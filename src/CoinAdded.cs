@@ -16,8 +16,7 @@ public class CoinAdded : MonoBehaviour {
 	/// </summary>
 	public void Init(int idx = 0)
 	{
-		GameObject GameM = GameObject.Find("GameManager");
-		GM = GameM.GetComponent<GameManager>();
+		GM = GameObject.Find("GameManager").GetComponent<GameManager>();
 
 		coin.GetComponent<SpriteRenderer>().sprite = sprCoin[idx];
 		coin.GetComponent<PopObject>().Init(true, 1.0f, 3.0f, 0.5f);

@@ -19,8 +19,7 @@ public class CostumeButtonController : MonoBehaviour {
 	private bool buy;
 	// Use this for initialization
 	void Start () {
-		GameObject obj = GameObject.Find ("GameManager");
-		GM = obj.GetComponent<GameManager> ();
+		GM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 	
 	}
 	

@@ -45,8 +45,7 @@ public class DailyLoginBonus : MonoBehaviour {
 		x = countStreak;
 		dateTemporary = dateLog;
 
-		GameObject CheckLog = GameObject.Find ("ButtonClaim");
-		BCDL = CheckLog.GetComponent<ButtonClaimDailyLogin>();
+		BCDL = GameObject.Find ("ButtonClaim").GetComponent<ButtonClaimDailyLogin>();
 
 		boolCheckLogin = true;
 
@@ -158,7 +157,7 @@ public class DailyLoginBonus : MonoBehaviour {
 	
 	void RefreshDailyLogin()
 	{
-		for (i=0;i<14;i+=(1))
+		for (i=0;i<14;i++)
 		{
 			qustionMark[i].GetComponent<Animator>().enabled = false; 
 			srQuestionMark[i].sprite = questionMarkFull;

@@ -20,8 +20,7 @@ public class FadeSprite : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		GameObject D = GameObject.Find("GameManager");
-		GM = D.GetComponent<GameManager> ();
+		GM = GameObject.Find("GameManager").GetComponent<GameManager> ();
 	}
 
 	// Update is called once per frame

@@ -850,8 +850,7 @@ public class GameManager : MonoBehaviour {
 		} else {
 			DM.skipTutor = true;						
 		}
-		int tmpCoin = PlayerPrefs.GetInt("Coin", 0);
-		DM.totalCoin = tmpCoin;
+		DM.totalCoin = PlayerPrefs.GetInt("Coin", 0);
 		if(DM.totalCoin < 0){
 			DM.totalCoin = 0;
 		}
@@ -1313,12 +1312,10 @@ public class GameManager : MonoBehaviour {
 		if (!Social.localUser.authenticated) {
 			SignIn ();
 		}else{
-			long lscore1 = DM.seasonScore;
-			int lscore2 = bill;
-			Social.ReportScore (lscore1, "LEADERBOARD_SEASON_SCORE_ID", delegate(bool success) {
+			Social.ReportScore (DM.seasonScore, "LEADERBOARD_SEASON_SCORE_ID", delegate(bool success) {
 				//do whatever you need to do on success
 			});
-			Social.ReportScore (lscore2, "LEADERBOARD_SEASON_SPEND_ID", delegate(bool success) {
+			Social.ReportScore (bill, "LEADERBOARD_SEASON_SPEND_ID", delegate(bool success) {
 				//do whatever you need to do on success
 			});
 		}
@@ -1329,9 +1326,7 @@ public class GameManager : MonoBehaviour {
 			SignIn ();
 		}else{
 			
-			long lscore = hiscore;
-		
-			Social.ReportScore (lscore, "LEADERBOARD_HISCORE_ID", delegate(bool success) {
+			Social.ReportScore (hiscore, "LEADERBOARD_HISCORE_ID", delegate(bool success) {
 				//do whatever you need to do on success
 			});
 		}
@@ -1418,7 +1413,7 @@ public class GameManager : MonoBehaviour {
 			Time.timeScale = 0;
             
 		}else if(Input.GetKeyUp(KeyCode.Escape) && gameState == SceneState.INGAME && GameObject.Find("Controller").GetComponent<GameOverController>().inited){
-			SceneManager.LoadScene(2);
+			SceneManager.LoadScene((int)SceneState.MAIN_MENU);
 			gameState = SceneState.MAIN_MENU;
 		}
 		
@@ -1431,7 +1426,7 @@ public class GameManager : MonoBehaviour {
 				
 				if(changeScene){
 					changeScene = false;
-					SceneManager.LoadScene(5);
+					SceneManager.LoadScene((int)SceneState.INGAME);
 					gameState = SceneState.INGAME;
 				}
 				
@@ -1443,13 +1438,13 @@ public class GameManager : MonoBehaviour {
 				if(DM.skipTutor == false){				
 					if(changeScene){
 						changeScene = false;
-						SceneManager.LoadScene(1);
+						SceneManager.LoadScene((int)SceneState.TUTORIAL);
 						gameState = SceneState.TUTORIAL;
 					}
 				}else{
 					if(changeScene){
 						changeScene = false;
-						SceneManager.LoadScene(2);
+						SceneManager.LoadScene((int)SceneState.MAIN_MENU);
 						gameState = SceneState.MAIN_MENU;
 					}
 				}
@@ -1459,7 +1454,7 @@ public class GameManager : MonoBehaviour {
 				
 				if(changeScene){
 					changeScene = false;
-					SceneManager.LoadScene(2);
+					SceneManager.LoadScene((int)SceneState.MAIN_MENU);
 					gameState = SceneState.MAIN_MENU;
 				}
 				

@@ -20,13 +20,13 @@ public class MainLoading : MonoBehaviour {
 
 		sc = GM.gameState;
 
-		// NONE means nothing has been played yet: build index 1 unless the tutorial is skipped,
-		// then index 2 as the main menu.
+		// NONE means nothing has been played yet: the tutorial unless it is skipped, then the main
+		// menu.
 		if (sc == GameManager.SceneState.NONE)
 		{
 			if (!GM.DM.skipTutor)
 			{
-			    operation = SceneManager.LoadSceneAsync(1);
+			    operation = SceneManager.LoadSceneAsync((int)GameManager.SceneState.TUTORIAL);
 	            
 	            while (!operation.isDone)
 	            {
@@ -35,7 +35,7 @@ public class MainLoading : MonoBehaviour {
 			} else {
 			    // The state is set right after the load starts, so the scene being loaded already
 			    // sees MAIN_MENU when it starts.
-			    operation = SceneManager.LoadSceneAsync(2);
+			    operation = SceneManager.LoadSceneAsync((int)GameManager.SceneState.MAIN_MENU);
 			    GM.gameState = GameManager.SceneState.MAIN_MENU;
 	            
 	            while (!operation.isDone)
@@ -44,7 +44,7 @@ public class MainLoading : MonoBehaviour {
 	            }
 			}
 		} else if (sc == GameManager.SceneState.TUTORIAL) {
-		    operation = SceneManager.LoadSceneAsync(2);
+		    operation = SceneManager.LoadSceneAsync((int)GameManager.SceneState.MAIN_MENU);
 		    GM.gameState = GameManager.SceneState.MAIN_MENU;
             
             while (!operation.isDone)
@@ -52,7 +52,7 @@ public class MainLoading : MonoBehaviour {
                 yield return operation.isDone;
             }
 		} else if (sc == GameManager.SceneState.OPENING_SCENE) {
-		    operation = SceneManager.LoadSceneAsync(5);
+		    operation = SceneManager.LoadSceneAsync((int)GameManager.SceneState.INGAME);
 		    GM.gameState = GameManager.SceneState.INGAME;
             
             while (!operation.isDone)

@@ -143,7 +143,7 @@ public class MainMenuControl : MonoBehaviour {
 		inited = true;
 		showButton = false;
 
-        int music = (int)GM.getMusicName();
+        GameManager.NameMusic music = GM.getMusicName();
 
         if (!GM.music.loop)
         {
@@ -154,7 +154,7 @@ public class MainMenuControl : MonoBehaviour {
 
         // Main title music starts unless the cutscene track is current, so that track is not cut
         // off.
-        if (music != (int)GameManager.NameMusic.CutScene)
+        if (music != GameManager.NameMusic.CutScene)
         {
             GM.playMusic(GameManager.NameMusic.MainTittle);
         }

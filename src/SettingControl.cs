@@ -11,9 +11,7 @@ public class SettingControl : MonoBehaviour {
 	/// </summary>
 	public void Init () 
 	{
-		GameObject gameMang;
-		gameMang = GameObject.Find ("GameManager");
-		GM = gameMang.GetComponent<GameManager>();
+		GM = GameObject.Find ("GameManager").GetComponent<GameManager>();
 
 		if (GM.gameState == GameManager.SceneState.INGAME)
 		{

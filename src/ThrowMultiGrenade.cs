@@ -141,7 +141,7 @@ public class ThrowMultiGrenade : MonoBehaviour {
 	
 	public void CreateBlitzEffect(){
 		if(!doblitz){
-			GameObject ws = Instantiate(GM.AM.whiteScreen, GameObject.Find("Main Camera").transform.position, Quaternion.identity) as GameObject;;
+			GameObject ws = Instantiate(GM.AM.whiteScreen, GameObject.Find("Main Camera").transform.position, Quaternion.identity) as GameObject;
 			ws.name = "White Flash";
 			ws.transform.position += Vector3.forward;
 			ws.AddComponent<ShadowScript>().Init(0,0,6);

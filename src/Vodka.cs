@@ -30,11 +30,9 @@ public class Vodka : MonoBehaviour {
 		hopping = false;
 		hopHeight = height;
 
-		float Yawal = EndPointY;
-
 		// Flight takes 0.75 s to (-9.5, -2) at a peak height of 3 by default.
 		StartCoroutine (
-			Hop (new Vector3 (EndPointX, Yawal, transform.position.z), 0.75f)
+			Hop (new Vector3 (EndPointX, EndPointY, transform.position.z), 0.75f)
 		);
 	}
 	// Update is called once per frame
