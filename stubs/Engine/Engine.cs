@@ -27,8 +27,6 @@ namespace UnityEngine
 
 		internal class Routine
 		{
-			public MonoBehaviour owner;
-			public string method;
 			public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 			public bool done, endOfFrame;
 			public float waitUntil;
@@ -333,7 +331,7 @@ namespace UnityEngine
 
 		internal static Coroutine StartRoutine(MonoBehaviour mb, IEnumerator e)
 		{
-			Routine r = new Routine { owner = mb, method = e?.GetType().Name.Split('>')[0].TrimStart('<') };
+			Routine r = new Routine();
 			Coroutine handle = new Coroutine { routine = r };
 			if (e == null) { r.done = true; return handle; }
 			r.stack.Push(e);
@@ -456,8 +454,6 @@ namespace UnityEngine
 		static GameObject CopyTree(GameObject src, Dictionary<object, object> map)
 		{
 			GameObject go = new GameObject(src.name, true);
-			go.tag = src.tag;
-			go.layer = src.layer;
 			go.activeSelfFlag = src.activeSelfFlag;
 			map[src] = go;
 			Transform st = src.transform, t = go.transform;

@@ -39,10 +39,6 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.keepOnLoad = true;
 		}
 
-		public static Object Instantiate(Object original) { return Engine.Copy(original, null, null, null); }
-		public static Object Instantiate(Object original, Transform parent) { return Engine.Copy(original, null, null, parent); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Copy(original, position, rotation, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Engine.Copy(original, position, rotation, parent); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Copy(original, null, null, null); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Engine.Copy(original, position, rotation, null); }
 		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Copy(original, null, null, parent); }
@@ -56,8 +52,6 @@ namespace UnityEngine
 		internal bool activeSelfFlag = true;
 		internal bool keepOnLoad;
 		internal bool asset;
-		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
@@ -96,19 +90,8 @@ namespace UnityEngine
 			foreach (Component c in components) if (c is T t && !c.destroyed) return t;
 			return null;
 		}
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-			return null;
-		}
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
-			return null;
-		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponentInternal(typeof(T), true); }
-		public Component AddComponent(Type type) { return AddComponentInternal(type, true); }
 
 		internal Component AddComponentInternal(Type type, bool wake)
 		{
@@ -124,10 +107,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			Engine.SendMessage(this, methodName, value);
-		}
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			Engine.SendMessage(this, methodName, null);
 		}
 
 		public override string name
@@ -170,9 +149,7 @@ namespace UnityEngine
 		internal GameObject owner;
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			owner.SendMessage(methodName, value, options);
@@ -257,7 +234,6 @@ namespace UnityEngine
 			get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
 			set { localRotation = value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
 		/// <summary>Along the object's own axes (Space.Self), as Unity's default is.</summary>
 		public void Translate(Vector3 v) { Translate(v, Space.Self); }
@@ -265,7 +241,6 @@ namespace UnityEngine
 		public void Translate(Vector3 v, Space space) { position += space == Space.World ? v : rotation * v; }
 		public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Rotate(Vector3 axis, float angle) { Rotate(axis * angle); }
 
 		internal void SetParentRaw(Transform p) { parentT = p; p.children.Add(this); }
 
@@ -315,17 +290,12 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction { internal Engine.Routine routine; }
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public class AsyncOperation : YieldInstruction
 	{
 		internal int readyFrame;
 		public bool isDone { get { return Time.frameCount >= readyFrame; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
 }

@@ -115,7 +115,6 @@ namespace UnityEngine
 	{
 		public Sprite sprite;
 		public Color color = Color.white;
-		public bool flipX;
 		public override Bounds bounds
 		{
 			get
@@ -154,12 +153,6 @@ namespace UnityEngine
 		public override Vector2 Size() { return size; }
 	}
 	public class PolygonCollider2D : Collider2D { }
-	public class CircleCollider2D : Collider2D
-	{
-		public float radius = 0.5f;
-		public override Vector2 Size() { return new Vector2(radius * 2, radius * 2); }
-	}
-	public class Rigidbody2D : Component { public bool isKinematic; public float gravityScale = 1f; }
 
 	public struct AnimatorStateInfo
 	{
@@ -176,7 +169,6 @@ namespace UnityEngine
 		float startTime;
 
 		public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
-		public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
 		public void Play(string stateName, int layer, float normalizedTime)
 		{
 			if (stateName == state && float.IsNegativeInfinity(normalizedTime)) return;
@@ -210,32 +202,23 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1f); }
 		public void PlayOneShot(AudioClip c, float volumeScale) { if (c != null) playingUntil = Math.Max(playingUntil, Time.time + c.length); }
 		public void Stop() { playingUntil = -1f; }
-		public void Pause() { playingUntil = -1f; }
 	}
 
 	public static class AudioListener
 	{
 		public static float volume = 1f;
-		public static bool pause;
 	}
 
 	public class CanvasGroup : Component
 	{
 		public float alpha = 1f;
-		public bool interactable = true, blocksRaycasts = true;
 	}
 
-	public class Camera : Behaviour
-	{
-		public static Camera main { get { GameObject go = GameObject.Find("Main Camera"); return go == null ? null : go.GetComponent<Camera>(); } }
-	}
+	public class Camera : Behaviour { }
 }
 
 namespace UnityEngine.UI
 {
 	public class Graphic : Behaviour { public Color color = Color.white; }
 	public class Text : Graphic { public string text = ""; public int fontSize = 14; }
-	public class Image : Graphic { public Sprite sprite; public float fillAmount = 1f; }
-	public class Button : Behaviour { public bool interactable = true; }
-	public class InputField : Behaviour { public string text = ""; }
 }

@@ -62,7 +62,6 @@ namespace UnityEngine
 	}
 
 	public enum SystemLanguage { English, Indonesian, Unknown }
-	public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
 
 	public static class Application
 	{
@@ -70,7 +69,6 @@ namespace UnityEngine
 		public static string persistentDataPath = Path.Combine(Path.GetTempPath(), "game-data");
 		public static int targetFrameRate = -1;
 		public static bool isEditor { get { return false; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 		public static readonly List<string> openedUrls = new List<string>();
 		public static void OpenURL(string url) { openedUrls.Add(url); Debug.Log("OpenURL " + url); }
@@ -172,7 +170,6 @@ namespace UnityEngine
 		// long each time it is asked about, as the frames go by.
 		public bool isDone { get { return request.IsCompleted || request.Wait(16); } }
 		public string text { get { return request.Result.text; } }
-		public byte[] bytes { get { return request.Result.bytes; } }
 		public string error { get { return request.Result.error; } }
 		public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? ""); }
 		public void Dispose() { }
@@ -187,7 +184,6 @@ namespace UnityEngine
 		static void Record(string what, object[] args) { calls.Add(what + "(" + string.Join(", ", args.Select(a => a is AndroidJavaObject o ? o.className : a?.ToString())) + ")"); }
 		public void Call(string method, params object[] args) { Record(className + "." + method, args); }
 		public T Call<T>(string method, params object[] args) { Record(className + "." + method, args); return Make<T>(className + "." + method); }
-		public void CallStatic(string method, params object[] args) { Record(className + "." + method, args); }
 		public T CallStatic<T>(string method, params object[] args) { Record(className + "." + method, args); return Make<T>(className + "." + method); }
 		public T GetStatic<T>(string field) { return Make<T>(className + "." + field); }
 		static T Make<T>(string name)
