@@ -514,9 +514,10 @@ public class ScoringController : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Animates the running score. pendingGains is a FIFO of pending point gains, and the head entry is
-	/// counted up from currentScore to currentScore + entry as t goes from 0 to 1. After that the
-	/// entry is committed to currentScore and removed, so several gains play out one after another.
+	/// Animates the running score. pendingGains holds the point gains first in, first out; the head
+	/// entry is counted up from currentScore to currentScore + entry as t goes from 0 to 1. After
+	/// that the entry is committed to currentScore and removed, so several gains play out one after
+	/// another.
 	/// </summary>
 	void updateScore(){
 		if (pendingGains.Count > 0){
